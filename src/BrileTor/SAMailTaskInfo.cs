@@ -1,0 +1,7 @@
+namespace BrileTor
+{
+    public struct SAMailTaskInfo
+    {
+        public int taskID;
+    }
+}

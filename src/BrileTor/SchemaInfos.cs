@@ -1,0 +1,11 @@
+using System;
+
+namespace BrileTor
+{
+    public class SchemaInfos
+    {
+        public long Id { get; set; }
+
+        public long Version { get; set; }
+    }
+}

@@ -1,0 +1,282 @@
+using log4net;
+using System.Runtime.InteropServices;
+using Outlook = Microsoft.Office.Interop.Outlook;
+using Microsoft.Win32;
+using System;
+using System.Reflection;
+using System.IO;
+using System.Windows.Forms;
+using System.ComponentModel;
+
+namespace BrileTor
+{
+    public partial class ThisAddIn
+    {
+        static ThisAddIn()
+        {
+            logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
+        }
+
+        private void Application_Quit()
+        {
+            // check no transfer
+            if (Tracker.Instance.hasRunningTask())
+            {
+                MessageBox.Show(Properties.Resources.ThisAddIn_Application_Quit_Uploading_Files_Msgbox, Properties.Resources.TalsaNia_ServiceName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+        }
+
+        private void ThisAddIn_Shutdown(object sender, System.EventArgs e)
+        {
+            // do nothing
+        }
+
+        private void MailItem_BeforeAttachmentAdd(Outlook.Attachment attachment, ref bool cancel)
+        {
+            // ignore sa attach
+            if (Extension.IsSAAttach(attachment))
+                return;
+
+            Outlook.MailItem mailItem = attachment.Parent as Outlook.MailItem;
+            if (Properties.Settings.Default.AttachType == 1 ||
+                (Properties.Settings.Default.AttachType == 0 && Extension.TotalAttachSize(mailItem) > Properties.Settings.Default.AttachLimit * 1024L * 1024L))
+            {
+                if (Properties.Settings.Default.AttachType != 2)
+                {
+                    if (attachment.Size + Extension.TotalSAAttachSize(mailItem) > 10L * 1024L * 1024L * 1024L /* 10G */)
+                    {
+                        MessageBox.Show(Properties.Resources.MailItem_AttachmentAdd_Maximum_Attachment_Size_Exceed, "TalsaNia for Outlook", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        cancel = true;
+                        return;
+                    }
+                    string metaFilePath = SAUtils.CreateMetaFile(attachment);
+                    if (mailItem != null)
+                    {
+                        mailItem.Attachments.Add(metaFilePath, Outlook.OlAttachmentType.olByValue, 1, Path.GetFileName(metaFilePath));
+                    }
+                    try
+                    {
+                        attachment.Delete();
+                    }
+                    catch (Exception e)
+                    {
+                        SAUtils.DebugError(e);
+                    }
+                }
+            }
+
+            if (Properties.Settings.Default.AttachType == 0 &&
+                Extension.TotalAttachSize(mailItem) > Properties.Settings.Default.AttachLimit * 1024L * 1024L)
+            {
+                Extension.ConvertToSAAttach(mailItem);
+            }
+        }
+
+        private void Application_ItemSend(Object item, ref bool cancel)
+        {
+            Outlook.MailItem mailItem = item as Outlook.MailItem;
+            if (mailItem == null)
+            {
+                return;
+            }
+
+            SAMailTask mailTask = Tracker.Instance.GetMailTask(mailItem);
+            if (mailTask != null)
+            {
+                if (string.IsNullOrEmpty(mailTask.Url))
+                {
+                    MessageBox.Show(Properties.Resources.ItemSend_Fetching_Key_Msgbox, Properties.Resources.TalsaNia_ServiceName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    cancel = true;
+                    return;
+                }
+                if (!mailTask.ListAppended)
+                {
+                    mailTask.ListAppended = SAUtils.AppendFileListToMailTask(mailTask);
+                }
+                if (!mailTask.ListAppended)
+                {
+                    MessageBox.Show(Properties.Resources.ItemSend_Append_Filelist_Failed_Msgbox, Properties.Resources.TalsaNia_ServiceName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    cancel = true;
+                    return;
+                }
+            }
+        }
+
+
+        public static void MailUploadCallback(TalsaNiaSDK.TalsaNiaState state, TalsaNiaSDK.TalsaNiaDetailedState detailedState, IntPtr param, IntPtr userptr)
+        {
+            SAMailTask mailTask = null;
+            try
+            {
+                mailTask = Tracker.Instance.GetMailTask(Marshal.ReadInt32(userptr));
+            }
+            catch (Exception e)
+            {
+                SAUtils.DebugError(e);
+            }
+            if (mailTask == null)
+            {
+                return;
+            }
+
+            if (state == TalsaNiaSDK.TalsaNiaState.TALSANIA_STATE_PREPARING)
+            {
+                if (detailedState == TalsaNiaSDK.TalsaNiaDetailedState.TALSANIA_DETAILED_STATE_PREPARING_UPDATED_KEY)
+                {
+                    // no more needed
+                    string oldKey = Marshal.PtrToStringAuto(param);
+
+                    try
+                    {
+                        using (SADbContext context = new SADbContext())
+                        {
+                            SADbTask task = context.TaskSet.Find(mailTask.DbTaskId);
+                            if (task != null)
+                            {
+                                if (string.IsNullOrEmpty(task.Key) || string.IsNullOrEmpty(task.Url))
+                                {
+                                    task.Key = mailTask.Key;
+                                    task.Url = mailTask.Url;
+                                }
+                                task.Expiration = mailTask.ExpireDateTime;
+                                context.SaveChanges();
+                            }
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        SAUtils.DebugError(e);
+                    }
+
+                    if (mailTask.MailItem != null &&
+                        !mailTask.InlineItem)
+                    {
+                        try
+                        {
+                            mailTask.MailItem.Send();
+                        }
+                        catch (Exception e)
+                        {
+                            SAUtils.DebugError(e);
+                        }
+                    }
+                }
+            }
+            else if (state == TalsaNiaSDK.TalsaNiaState.TALSANIA_STATE_TRANSFERRING)
+            {
+                TalsaNiaSDK.TalsaNiaTransferFileInfo info = Marshal.PtrToStructure<TalsaNiaSDK.TalsaNiaTransferFileInfo>(param);
+                mailTask.UpdateUploadProgress(info);
+
+                _ribbon.SetOptionsLabel(string.Format("{0}%", mailTask.UploadPercent));
+            }
+            else if (state == TalsaNiaSDK.TalsaNiaState.TALSANIA_STATE_FINISHED)
+            {
+                bool success = false;
+                string message = "Transfer finished but unexpected error occurred.";
+
+                switch (detailedState)
+                {
+                    case TalsaNiaSDK.TalsaNiaDetailedState.TALSANIA_DETAILED_STATE_FINISHED_SUCCESS:
+                        success = true;
+                        message = "Transfer finished (success)";
+                        break;
+                    case TalsaNiaSDK.TalsaNiaDetailedState.TALSANIA_DETAILED_STATE_FINISHED_CANCEL:
+                        message = "Transfer finished (canceled)";
+                        break;
+                    case TalsaNiaSDK.TalsaNiaDetailedState.TALSANIA_DETAILED_STATE_FINISHED_ERROR:
+                        message = "Transfer finished (error!)";
+                        break;
+                }
+
+                if (success)
+                {
+                    Tracker.Instance.RemoveSendMailQueue(mailTask.TaskId);
+
+                    // remove already uploaded task from database
+                    try
+                    {
+                        using (SADbContext context = new SADbContext())
+                        {
+                            SADbTask task = context.TaskSet.Find(mailTask.DbTaskId);
+                            if (task != null)
+                            {
+                                context.TaskSet.Remove(task);
+                                context.SaveChanges();
+                            }
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        SAUtils.DebugError(e);
+                    }
+                }
+                else
+                {
+                    // canceled or error
+                    mailTask.Cancel();
+                    if (MessageBox.Show(message, Properties.Resources.TalsaNia_ServiceName, MessageBoxButtons.RetryCancel, MessageBoxIcon.Error) == DialogResult.Retry)
+                    {
+                        mailTask.CreateSendTaskByKey(mailTask.Key);
+                        mailTask.Start();
+                    }
+                    else
+                    {
+                        SADbUtils.RemoveTaskById(mailTask.DbTaskId);
+                        Tracker.Instance.RemoveSendMailQueue(mailTask.TaskId);
+                    }
+                }
+                SAUtils.SetThreadUiLocaleToOffice();
+                _ribbon.SetOptionsLabel(Properties.Resources.Ribbon_Options_Title);
+            }
+            else if (state == TalsaNiaSDK.TalsaNiaState.TALSANIA_STATE_ERROR)
+            {
+                // show exact reason
+                string errorMessage = "Unexpected error occurred";
+                switch (detailedState)
+                {
+                    case TalsaNiaSDK.TalsaNiaDetailedState.TALSANIA_DETAILED_STATE_ERROR_SERVER:
+                        errorMessage = "Network or Server Error!";
+                        break;
+                    case TalsaNiaSDK.TalsaNiaDetailedState.TALSANIA_DETAILED_STATE_ERROR_NO_REQUEST:
+                        errorMessage = "Timeout for waiting recipient";
+                        break;
+                    case TalsaNiaSDK.TalsaNiaDetailedState.TALSANIA_DETAILED_STATE_ERROR_NO_EXIST_FILE:
+                        errorMessage = "No exist files!";
+                        break;
+                }
+                if (MessageBox.Show(errorMessage, Properties.Resources.TalsaNia_ServiceName, MessageBoxButtons.RetryCancel, MessageBoxIcon.Error) == DialogResult.Retry)
+                {
+                    mailTask.CreateSendTaskByKey(mailTask.Key);
+                    mailTask.Start();
+                }
+                else
+                {
+                    SADbUtils.RemoveTaskById(mailTask.DbTaskId);
+                    Tracker.Instance.RemoveSendMailQueue(mailTask.TaskId);
+                }
+                SAUtils.SetThreadUiLocaleToOffice();
+                _ribbon.SetOptionsLabel(Properties.Resources.Ribbon_Options_Title);
+            }
+        }
+
+        protected override Microsoft.Office.Core.IRibbonExtensibility CreateRibbonExtensibilityObject()
+        {
+            _ribbon = new Ribbon();
+            return _ribbon;
+        }
+
+        #region VSTO generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InternalStartup()
+        {
+            this.Startup += new System.EventHandler(ThisAddIn_Startup);
+            this.Shutdown += new System.EventHandler(ThisAddIn_Shutdown);
+        }
+    }
+
+    #endregion
+}

@@ -1,0 +1,179 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Paprika
+{
+	/// <summary>
+	/// Header for a native array of per-file progress records; fileState points to number
+	/// consecutive PaprikaTransferFileState entries, so number bounds any walk over it.
+	/// </summary>
+	public struct PaprikaAllTransferFileState
+	{
+		public uint number;
+		public IntPtr fileState;
+	}
+
+	/// <summary>
+	/// Values are fixed integers shared with the native library, so existing numbers must not
+	/// change and new ones belong at the end.
+	/// </summary>
+	public enum PaprikaDetailedState
+	{
+		PAPRIKA_DETAILED_STATE_UNKNOWN								= 0
+
+	,	PAPRIKA_DETAILED_STATE_FINISHED_SUCCESS						= 1
+	,	PAPRIKA_DETAILED_STATE_FINISHED_CANCEL						= 2
+	,	PAPRIKA_DETAILED_STATE_FINISHED_ERROR						= 3
+
+	,	PAPRIKA_DETAILED_STATE_ERROR_WRONG_API_KEY					= 4
+	,	PAPRIKA_DETAILED_STATE_ERROR_SERVER_WRONG_PROTOCOL			= 5
+	,	PAPRIKA_DETAILED_STATE_ERROR_SERVER_NETWORK					= 6
+	,	PAPRIKA_DETAILED_STATE_ERROR_REQUIRED_LOGIN					= 7
+	,	PAPRIKA_DETAILED_STATE_ERROR_SERVER_AUTHENTICATION			= 8
+
+	,	PAPRIKA_DETAILED_STATE_PREPARING_UPDATED_DEVICE_ID			= 9
+	,	PAPRIKA_DETAILED_STATE_PREPARING_UPDATED_AUTH_TOKEN			= 10
+	,	PAPRIKA_DETAILED_STATE_PREPARING_REQUEST_KEY				= 11
+	,	PAPRIKA_DETAILED_STATE_PREPARING_UPDATED_KEY				= 12
+	,	PAPRIKA_DETAILED_STATE_PREPARING_REQUEST_MODE				= 13
+	,	PAPRIKA_DETAILED_STATE_PREPARING_UPDATED_MODE				= 14
+	,	PAPRIKA_DETAILED_STATE_PREPARING_UPDATED_FILE_LIST			= 15
+	,	PAPRIKA_DETAILED_STATE_PREPARING_WAIT_NETWORK				= 16
+
+	,	PAPRIKA_DETAILED_STATE_TRANSFERRING_ACTIVE					= 17
+	,	PAPRIKA_DETAILED_STATE_TRANSFERRING_PASSIVE					= 18
+	,	PAPRIKA_DETAILED_STATE_TRANSFERRING_SERVER					= 19
+	,	PAPRIKA_DETAILED_STATE_TRANSFERRING_START_NEW_FILE			= 20
+	,	PAPRIKA_DETAILED_STATE_TRANSFERRING_END_FILE				= 21
+	,	PAPRIKA_DETAILED_STATE_TRANSFERRING_RESUME					= 22
+	,	PAPRIKA_DETAILED_STATE_TRANSFERRING_PAUSE					= 23
+
+	,	PAPRIKA_DETAILED_STATE_ERROR_FILE_NETWORK					= 24
+	,	PAPRIKA_DETAILED_STATE_ERROR_FILE_WRONG_PROTOCOL			= 25
+	,	PAPRIKA_DETAILED_STATE_ERROR_NO_REQUEST						= 26
+	,	PAPRIKA_DETAILED_STATE_ERROR_NO_EXIST_FILE					= 27
+	,	PAPRIKA_DETAILED_STATE_ERROR_FILE_NO_DOWNLOAD_PATH			= 28
+	,	PAPRIKA_DETAILED_STATE_ERROR_FILE_NO_DISK_SPACE				= 29
+	,	PAPRIKA_DETAILED_STATE_ERROR_NO_EXIST_KEY					= 30
+	,	PAPRIKA_DETAILED_STATE_ERROR_EXIST_USER_ID					= 31
+	,	PAPRIKA_DETAILED_STATE_ERROR_EXIST_USER_EMAIL				= 32
+	,	PAPRIKA_DETAILED_STATE_ERROR_INVALID_USER_ID				= 33
+	,	PAPRIKA_DETAILED_STATE_ERROR_INVALID_USER_PASSWORD			= 34
+	,	PAPRIKA_DETAILED_STATE_ERROR_NEED_UPDATE					= 35
+	,	PAPRIKA_DETAILED_STATE_ERROR_SEND_KEY_FAILED				= 36
+	,	PAPRIKA_DETAILED_STATE_ERROR_WRONG_FILE_LIST				= 37
+
+	,	PAPRIKA_DETAILED_STATE_NOTIFICATION_RECEIVE_KEY				= 38
+	,	PAPRIKA_DETAILED_STATE_NOTIFICATION_REQUEST_UPLOAD			= 39
+	,	PAPRIKA_DETAILED_STATE_NOTIFICATION_REQUESTD_DOWNLOAD		= 40
+
+	,	PAPRIKA_DETAILED_STATE_NOTIFICATION_RECEIVE_KEY_REALTIME	= 41
+	,	PAPRIKA_DETAILED_STATE_NOTIFICATION_PEER_RECEIVE_COMPLETEED	= 42
+
+	,	PAPRIKA_DETAILED_STATE_ERROR_PROXY_AUTHENTICATION			= 43
+	,	PAPRIKA_DETAILED_STATE_ERROR_LINK_SHARING_KEY				= 44
+
+	,	PAPRIKA_DETAILED_STATE_ERROR_INVALID_PROVIDER				= 45
+	,	PAPRIKA_DETAILED_STATE_ERROR_INVALID_USER_TOKEN				= 46
+
+	,	PAPRIKA_DETAILED_STATE_NOTIFICATION_MYDEVICE_STATE_CHANGED	= 47
+	,	PAPRIKA_DETAILED_STATE_NOTIFICATION_UPDATE_MYKEY			= 48
+
+	,	PAPRIKA_DETAILED_STATE_ERROR_FILE_BY_PEER					= 49
+	}
+
+	/// <summary>
+	/// Cdecl must match the native caller's convention. The delegate must stay referenced while
+	/// registered, or the collector can free it and the native callback will land in freed memory.
+	/// </summary>
+	[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+	public delegate void PaprikaLisenter(PaprikaState state, PaprikaDetailedState detailedState, IntPtr param, IntPtr userptr);
+
+	/// <summary>
+	/// Option keys are passed to the native side as their integer values; the UNUSED slots hold 9
+	/// to 11 so that later keys keep their numbers.
+	/// </summary>
+	public enum PaprikaOptionKey
+	{
+		PAPRIKA_OPTION_API_SERVER				= 0
+	,	PAPRIKA_OPTION_SERVER_REGION			= 1
+	,	PAPRIKA_OPTION_PUSH_ID					= 2
+	,	PAPRIKA_OPTION_PROFILE_NAME				= 3
+	,	PAPRIKA_OPTION_SHARED_PATH				= 4
+	,	PAPRIKA_OPTION_PUSH_SERVER				= 5
+	,	PAPRIKA_OPTION_UPLOAD_TIMEOUT			= 6
+	,	PAPRIKA_OPTION_PARALLEL_TRANSFER		= 7
+	,	PAPRIKA_OPTION_UPLOAD_KEYTYPE			= 8
+	,	PAPRIKA_OPTION_UNUSED0					= 9
+	,	PAPRIKA_OPTION_UNUSED1					= 10
+	,	PAPRIKA_OPTION_UNUSED2					= 11
+	,	PAPRIKA_OPTION_DOWNLOAD_PATH			= 12
+	,	PAPRIKA_OPTION_RENAME_DUPLICATED		= 13
+	,	PAPRIKA_OPTION_PRESERVED_TIMESTAMP		= 14
+	}
+
+	/// <summary>
+	/// Values are implicit and run 0 to 5 in declaration order, so reordering or inserting members
+	/// changes what the native side sees.
+	/// </summary>
+	public enum PaprikaState
+	{
+		PAPRIKA_STATE_UNKNOWN
+	,	PAPRIKA_STATE_FINISHED
+	,	PAPRIKA_STATE_ERROR
+	,	PAPRIKA_STATE_PREPARING
+	,	PAPRIKA_STATE_TRANSFERRING
+	,	PAPRIKA_STATE_NOTIFICATION
+	}
+
+	/// <summary>
+	/// Sequential layout with Unicode strings lets the record be marshalled from the native array;
+	/// field order must match the native struct.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+	public struct PaprikaTransferFileState
+	{
+		public string name;
+		public string fullPath;
+		/// <summary>
+		/// size and sent are unsigned 64-bit counts, so progress such as sent 512 of size 2048 is
+		/// 25 percent; divide only when size is non-zero.
+		/// </summary>
+		public ulong size;
+		public ulong sent;
+	}
+
+	public enum PaprikaTransferMode
+	{
+		PAPRIKA_TRANSFER_DIRECT,
+		PAPRIKA_TRANSFER_UPLOAD
+	}
+
+	/// <summary>
+	/// Selects which value the native library returns; members take implicit numbers from 0 in
+	/// order, so order matters.
+	/// </summary>
+	public enum PaprikaValue
+	{
+		PAPRIKA_VALUE_TRANSFER_KEY,
+		PAPRIKA_VALUE_TRANSFER_FILE_STATE,
+		PAPRIKA_VALUE_TRANSFER_PEER_DEVICE_ID,
+		PAPRIKA_VALUE_UPLOAD_LINK_URL,
+		PAPRIKA_VALUE_UPLOAD_EXPIRES_TIME,
+		PAPRIKA_VALUE_TRANSFER_PEER_DEVICE_NAME,
+		PAPRIKA_VALUE_DETECTED_DEVICES,
+		PAPRIKA_VALUE_DEVICE_LIST,
+		PAPRIKA_VALUE_PUSHKEY_IS_ACCEPT,
+		PAPRIKA_VALUE_PUSHKEY_INFO,
+		PAPRIKA_VALUE_SHARE_DEVICE_INFO,
+		PAPRIKA_VALUE_PATH_TYPE,
+		PAPRIKA_VALUE_FILE_INFO,
+		PAPRIKA_VALUE_LINK_SHARING_TERMS_URL,
+		PAPRIKA_VALUE_KEY_INFO,
+		PAPRIKA_VALUE_UPLOAD_CREATED_TIME,
+		PAPRIKA_VALUE_UPLOAD_UPDATED_TIME,
+		PAPRIKA_VALUE_UPLOAD_KEY_TIMEOUT,
+		PAPRIKA_VALUE_PUBLISH_NEARBY_TIMEOUT,
+		PAPRIKA_VALUE_MYKEY_INFO_LIST
+	}
+}
