@@ -331,12 +331,12 @@ namespace BrileTor
             if (this.radioButtonAttachPolicyLimit.Checked)
             {
                 Properties.Settings.Default.AttachType = (int) AttachType.AttachLimit;
-                SAUtils.SetSALimitReg((long)AttachType.AttachLimit);
+                SAUtils.SetSALimitReg((int)AttachType.AttachLimit);
             }
             else if (this.radioButtonAttachPolicyAll.Checked)
             {
                 Properties.Settings.Default.AttachType = (int) AttachType.AttachAll;
-                SAUtils.SetSALimitReg((long)AttachType.AttachLimit);
+                SAUtils.SetSALimitReg((int)AttachType.AttachLimit);
             }
             else if (this.radioButtonAttachPolicyAsk.Checked)
             {

@@ -8,5 +8,16 @@ namespace BrileTor
         public Inspector Window { get; private set; }
 
         public Tracker.InspectorWrapperClose WrapperClose { get; set; }
+
+        public OutlookInspector(Inspector inspector)
+        {
+            Window = inspector;
+            Mail = inspector.CurrentItem as MailItem;
+            ((InspectorEvents_10_Event)Window).Close += () => WrapperClose?.Invoke(this);
+            if (Mail == null)
+                return;
+            Mail.BeforeAttachmentAdd += Globals.ThisAddIn.MailItem_BeforeAttachmentAdd;
+            ((ItemEvents_10_Event)Mail).Send += (ref bool cancel) => Globals.ThisAddIn.MailItem_Send(Mail, Window, ref cancel);
+        }
     }
 }

@@ -29,6 +29,10 @@ namespace BrileTor
 
     internal class SADbUtils
     {
+        public static void CreateDatabase()
+        {
+        }
+
         public static bool RemoveTaskById(long dbTaskId)
         {
             try

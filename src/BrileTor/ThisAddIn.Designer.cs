@@ -140,5 +140,7 @@ namespace BrileTor
         
     
     internal global::Microsoft.Office.Interop.Outlook.Application Application;
+    internal global::Microsoft.Office.Tools.CustomTaskPaneCollection CustomTaskPanes;
+    private global::System.Object missing;
     }
 }

@@ -11,7 +11,7 @@ namespace BrileTor
 {
     public partial class ThisAddIn
     {
-        private void MailItem_Send(Outlook.MailItem mailItem, Outlook.Inspector inspector, ref bool cancel)
+        internal void MailItem_Send(Outlook.MailItem mailItem, Outlook.Inspector inspector, ref bool cancel)
         {
             if (int.Parse(SAUtils.GetOfficeVersion()) >= 15 )
             {

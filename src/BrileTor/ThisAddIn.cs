@@ -7,11 +7,19 @@ using System.Reflection;
 using System.IO;
 using System.Windows.Forms;
 using System.ComponentModel;
+using System.Linq;
 
 namespace BrileTor
 {
     public partial class ThisAddIn
     {
+        private static readonly ILog logger;
+        public static TalsaNiaSDK.TalsaNia TalsaNia;
+        public static TalsaNiaSDK.TalsaNiaListener TalsaNiaMailUploadListener;
+        private static Ribbon _ribbon;
+        private static DownloadProgressForm progressForm;
+        private static string installerPath;
+
         static ThisAddIn()
         {
             logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
@@ -26,12 +34,78 @@ namespace BrileTor
             }
         }
 
+        private void ThisAddIn_Startup(object sender, System.EventArgs e)
+        {
+            SAUtils.CreateSAWorkDir();
+            AppDomain.CurrentDomain.SetData("DataDirectory", Constants.SA_WORKING_DIR);
+            SADbUtils.CreateDatabase();
+
+            try
+            {
+                TalsaNia = new TalsaNiaSDK.TalsaNia();
+                TalsaNia.Init(Constants.SA_SDK_KEY, Path.Combine(Constants.SA_WORKING_DIR, Constants.SA_TOKEN_NAME));
+                TalsaNiaMailUploadListener = MailUploadCallback;
+            }
+            catch (DllNotFoundException ex)
+            {
+                SAUtils.DebugError(ex);
+                MessageBox.Show(Properties.Resources.ThisAddIn_Startup_Loading_TalsaNia_Module_Failed, Properties.Resources.TalsaNia_ServiceName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+
+            Application.ItemSend += Application_ItemSend;
+            ((Outlook.ApplicationEvents_11_Event)Application).Quit += Application_Quit;
+            Tracker.Instance.TrackInspectors(Application.Inspectors);
+            if (int.Parse(SAUtils.GetOfficeVersion()) >= 15)
+            {
+                ((Outlook.ExplorerEvents_10_Event)Application.ActiveExplorer()).InlineResponse += item =>
+                {
+                    Outlook.MailItem inlineItem = item as Outlook.MailItem;
+                    if (inlineItem == null)
+                        return;
+                    inlineItem.BeforeAttachmentAdd += MailItem_BeforeAttachmentAdd;
+                    ((Outlook.ItemEvents_10_Event)inlineItem).Send += (ref bool cancel) => MailItem_Send2(inlineItem, ref cancel);
+                };
+            }
+
+            SAUtils.SetSALoadBehaviorReg();
+            SAUtils.DisableTNEF();
+            if (Properties.Settings.Default.AttachType == (int)AttachType.AttachAsk)
+                SAUtils.DeleteSALimitReg();
+            else
+                SAUtils.SetSALimitReg((int)AttachType.AttachLimit);
+
+            Updater updater = Updater.CheckUpdate();
+            if (updater != null && (updater.UpdateRequired || updater.UpdateAvailable) &&
+                new UpdateAvailableForm().ShowDialog() == DialogResult.Yes)
+            {
+                progressForm = new DownloadProgressForm();
+                progressForm.Show();
+                installerPath = Path.Combine(Path.GetTempPath(), Constants.SA_INSTALLER_NAME);
+                BackgroundWorker worker = new BackgroundWorker();
+                worker.DoWork += downloadVSTOInstaller;
+                worker.RunWorkerAsync(updater.Downlink);
+            }
+
+            try
+            {
+                using (SADbContext context = new SADbContext())
+                {
+                    if (context.TaskSet.Any())
+                        new ReUploadForm().Show();
+                }
+            }
+            catch (Exception ex)
+            {
+                SAUtils.DebugError(ex);
+            }
+        }
+
         private void ThisAddIn_Shutdown(object sender, System.EventArgs e)
         {
             // do nothing
         }
 
-        private void MailItem_BeforeAttachmentAdd(Outlook.Attachment attachment, ref bool cancel)
+        internal void MailItem_BeforeAttachmentAdd(Outlook.Attachment attachment, ref bool cancel)
         {
             // ignore sa attach
             if (Extension.IsSAAttach(attachment))

@@ -27,6 +27,12 @@ namespace BrileTor
             _sendMailQueue = new List<SAMailTask>();
         }
 
+        public void TrackInspectors(Office.Inspectors inspectors)
+        {
+            _inspectors = inspectors;
+            _inspectors.NewInspector += Inspectors_NewInspector;
+        }
+
         /// <summary>
         /// Skip windows already wrapped so each compose window has a single OutlookInspector.
         /// </summary>

@@ -6,6 +6,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Management;
+using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 using log4net;
@@ -217,6 +218,40 @@ namespace BrileTor
             }
 
             return queue.ToArray();
+        }
+
+        /// <summary>
+        /// Adds the file list (names and sizes, total, download link, expiry) to the mail's HTML
+        /// body in the list language of the options; false when it could not.
+        /// </summary>
+        public static bool AppendFileListToMailTask(SAMailTask mailTask)
+        {
+            try
+            {
+                var culture = new CultureInfo(new[] { "en", "ko", "ja" }[Properties.Settings.Default.AttachLanguage]);
+                var res = Properties.Resources.ResourceManager;
+                var list = new System.Text.StringBuilder();
+                list.AppendFormat("<div><p><b>{0}</b></p><ul>", WebUtility.HtmlEncode(res.GetString("Mail_FileList_Title", culture)));
+                foreach (var file in mailTask.FileList)
+                {
+                    list.AppendFormat("<li>{0} ({1})</li>", WebUtility.HtmlEncode(file.FileName), file.SizeToString());
+                }
+                list.AppendFormat("</ul><p>{0}: {1}</p>", WebUtility.HtmlEncode(res.GetString("Mail_FileList_Total_Title", culture)),
+                    WebUtility.HtmlEncode(string.Format(res.GetString("Mail_FileList_Total_Info", culture), mailTask.FileList.Length, SAFileInfo.SizeToString(mailTask.FileList.Sum(file => file.Size)))));
+                list.AppendFormat("<p><a href=\"{0}\">{1}</a></p>", WebUtility.HtmlEncode(mailTask.Url), WebUtility.HtmlEncode(res.GetString("Mail_FileList_Download_Link_Title", culture)));
+                list.AppendFormat("<p>{0}</p></div>", WebUtility.HtmlEncode(string.Format(res.GetString("Mail_FileList_Expiration_String", culture),
+                    mailTask.ExpireDateTime.ToLocalTime().ToString(res.GetString("Mail_FileList_DateTime_FormatString", culture), culture))));
+
+                string body = mailTask.MailItem.HTMLBody ?? "";
+                int end = body.LastIndexOf("</body>", StringComparison.OrdinalIgnoreCase);
+                mailTask.MailItem.HTMLBody = end < 0 ? body + list : body.Insert(end, list.ToString());
+                return true;
+            }
+            catch (Exception e)
+            {
+                DebugError(e);
+                return false;
+            }
         }
 
         public static string CreateMetaFile(string path)
