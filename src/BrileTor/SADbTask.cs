@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.Entity;
+using System.Data.SQLite;
+using System.IO;
 
 namespace BrileTor
 {
@@ -29,8 +31,46 @@ namespace BrileTor
 
     internal class SADbUtils
     {
+        // Version of the tables below, kept in SchemaInfos.
+        private const long SchemaVersion = 1;
+
+        // The EF provider cannot create a database: a new file gets its tables here.
         public static void CreateDatabase()
         {
+            string dbPath = null;
+            try
+            {
+                dbPath = Path.Combine((string)AppDomain.CurrentDomain.GetData("DataDirectory"), Constants.SA_DB_FILENAME);
+                if (File.Exists(dbPath)) return;
+
+                var builder = new SQLiteConnectionStringBuilder { DataSource = dbPath, ForeignKeys = true };
+                using (var connection = new SQLiteConnection(builder.ConnectionString))
+                {
+                    connection.Open();
+                    using (var transaction = connection.BeginTransaction())
+                    using (var command = connection.CreateCommand())
+                    {
+                        command.CommandText =
+                            "CREATE TABLE [TaskSet] ([Id] INTEGER PRIMARY KEY AUTOINCREMENT, [Key] TEXT NULL, [Url] TEXT NULL, " +
+                            "[Created] DATETIME NOT NULL, [LastTransferred] DATETIME NOT NULL, [Expiration] DATETIME NULL);" +
+                            "CREATE TABLE [FileSet] ([Id] INTEGER PRIMARY KEY AUTOINCREMENT, [Name] TEXT NOT NULL, [Path] TEXT NOT NULL, " +
+                            "[Size] INTEGER NOT NULL, [SATaskId] INTEGER NOT NULL REFERENCES [TaskSet]([Id]) ON DELETE CASCADE, " +
+                            "[Created] DATETIME NOT NULL);" +
+                            "CREATE INDEX [IX_FileSet_SATaskId] ON [FileSet] ([SATaskId]);" +
+                            "CREATE TABLE [SchemaInfos] ([Id] INTEGER PRIMARY KEY AUTOINCREMENT, [Version] INTEGER NOT NULL);" +
+                            "INSERT INTO [SchemaInfos] ([Version]) VALUES (@version);";
+                        command.Parameters.AddWithValue("@version", SchemaVersion);
+                        command.ExecuteNonQuery();
+                        transaction.Commit();
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                SAUtils.DebugError(e);
+                // A half-made file would be taken as a database at the next start.
+                try { if (dbPath != null) File.Delete(dbPath); } catch (Exception) { }
+            }
         }
 
         public static bool RemoveTaskById(long dbTaskId)
