@@ -169,14 +169,17 @@ namespace BrileTor
         public static void RemoveAllButtonEvents(this Button b)
         {
             // These private static fields are the keys WinForms uses for each event in the
-            // control's Events list.
+            // control's Events list (.NET Framework names first, then Mono's).
             FieldInfo f1 = typeof(Control).GetField("EventClick",
+                BindingFlags.Static | BindingFlags.NonPublic) ?? typeof(Control).GetField("ClickEvent",
                 BindingFlags.Static | BindingFlags.NonPublic);
 
             FieldInfo f2 = typeof(Control).GetField("EventMouseEnter",
+                BindingFlags.Static | BindingFlags.NonPublic) ?? typeof(Control).GetField("MouseEnterEvent",
                 BindingFlags.Static | BindingFlags.NonPublic);
 
             FieldInfo f3 = typeof(Control).GetField("EventMouseLeave",
+                BindingFlags.Static | BindingFlags.NonPublic) ?? typeof(Control).GetField("MouseLeaveEvent",
                 BindingFlags.Static | BindingFlags.NonPublic);
 
             object obj1 = f1.GetValue(b);
