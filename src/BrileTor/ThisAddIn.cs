@@ -291,6 +291,7 @@ namespace BrileTor
                     if (MessageBox.Show(message, Properties.Resources.TalsaNia_ServiceName, MessageBoxButtons.RetryCancel, MessageBoxIcon.Error) == DialogResult.Retry)
                     {
                         mailTask.CreateSendTaskByKey(mailTask.Key);
+                        mailTask.SetListener(ref TalsaNiaMailUploadListener);
                         mailTask.Start();
                     }
                     else
@@ -321,6 +322,7 @@ namespace BrileTor
                 if (MessageBox.Show(errorMessage, Properties.Resources.TalsaNia_ServiceName, MessageBoxButtons.RetryCancel, MessageBoxIcon.Error) == DialogResult.Retry)
                 {
                     mailTask.CreateSendTaskByKey(mailTask.Key);
+                    mailTask.SetListener(ref TalsaNiaMailUploadListener);
                     mailTask.Start();
                 }
                 else
