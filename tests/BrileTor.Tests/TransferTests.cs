@@ -5,7 +5,6 @@ using Paprika;
 using TalsaNiaSDK;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace BrileTor.Tests
 {
