@@ -91,6 +91,9 @@ namespace OutlookStandIn
         /// <summary>On the thread that will run the message loop: the runtime's loading steps, then Startup.</summary>
         public void Load(string addinPath)
         {
+            // As a Windows Forms host does, an exception thrown by the add-in's window code is
+            // reported and the message loop goes on.
+            Application.ThreadException += (sender, e) => Print($"the add-in threw on the UI thread: {e.Exception}");
             Window = new ExplorerWindow(this);
             IntPtr handle = Window.Handle; // Invoke needs the handle
             App = new OutlookApplication();
