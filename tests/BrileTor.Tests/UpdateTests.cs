@@ -33,23 +33,16 @@ namespace BrileTor.Tests
             }
         }
 
-        [Fact]
-        public void ANewerVersionIsAvailableAndAHigherMinimumIsRequired()
+        [Theory]
+        [InlineData("2.0.0", "1.5.0", true, true)]
+        [InlineData("1.0.0", "1.0.0", false, false)]
+        public void UpdatesFollowTheServedVersions(string version, string minVersion, bool available, bool required)
         {
             Assert.NotNull(AddIn.Host);
-            var updater = Check("2.0.0", "1.5.0");
-            Assert.True(updater.UpdateAvailable);
-            Assert.True(updater.UpdateRequired);
+            var updater = Check(version, minVersion);
+            Assert.Equal(available, updater.UpdateAvailable);
+            Assert.Equal(required, updater.UpdateRequired);
             Assert.EndsWith("/setup.exe", updater.Downlink);
-        }
-
-        [Fact]
-        public void TheSameVersionNeedsNoUpdate()
-        {
-            Assert.NotNull(AddIn.Host);
-            var updater = Check("1.0.0", "1.0.0");
-            Assert.False(updater.UpdateAvailable);
-            Assert.False(updater.UpdateRequired);
         }
 
         [Fact]
