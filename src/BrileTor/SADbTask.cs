@@ -31,16 +31,12 @@ namespace BrileTor
 
     internal class SADbUtils
     {
-        // Version of the tables below, kept in SchemaInfos.
-        private const long SchemaVersion = 1;
-
         // The EF provider cannot create a database: a new file gets its tables here.
         public static void CreateDatabase()
         {
-            string dbPath = null;
             try
             {
-                dbPath = Path.Combine((string)AppDomain.CurrentDomain.GetData("DataDirectory"), Constants.SA_DB_FILENAME);
+                string dbPath = Path.Combine((string)AppDomain.CurrentDomain.GetData("DataDirectory"), Constants.SA_DB_FILENAME);
                 if (File.Exists(dbPath)) return;
 
                 var builder = new SQLiteConnectionStringBuilder { DataSource = dbPath, ForeignKeys = true };
@@ -59,7 +55,7 @@ namespace BrileTor
                             "CREATE INDEX [IX_FileSet_SATaskId] ON [FileSet] ([SATaskId]);" +
                             "CREATE TABLE [SchemaInfos] ([Id] INTEGER PRIMARY KEY AUTOINCREMENT, [Version] INTEGER NOT NULL);" +
                             "INSERT INTO [SchemaInfos] ([Version]) VALUES (@version);";
-                        command.Parameters.AddWithValue("@version", SchemaVersion);
+                        command.Parameters.AddWithValue("@version", 1L); // the version of these tables
                         command.ExecuteNonQuery();
                         transaction.Commit();
                     }
@@ -68,8 +64,6 @@ namespace BrileTor
             catch (Exception e)
             {
                 SAUtils.DebugError(e);
-                // A half-made file would be taken as a database at the next start.
-                try { if (dbPath != null) File.Delete(dbPath); } catch (Exception) { }
             }
         }
 
