@@ -42,44 +42,50 @@ namespace BrileTor.Tests
         [Fact]
         public void LoadRemovesExpiredTasksAndMarksChangedOnes()
         {
-            var later = DateTime.UtcNow.AddDays(1);
-            var expired = Seed("100001", DateTime.UtcNow.AddMinutes(-1), AddIn.TempFile("old.txt", 10));
-            var changedFile = AddIn.TempFile("changed.txt", 10);
-            var changed = Seed("100002", later, changedFile);
-            File.AppendAllText(changedFile, "more");
-            var many = Seed("100003", later, AddIn.TempFile("Quarterly report for the board meeting.docx", 10), AddIn.TempFile("b.txt", 10), AddIn.TempFile("c.txt", 10));
-
-            using (var form = Open(out var rows))
+            AddIn.Host.OnUi(() =>
             {
-                Assert.DoesNotContain(rows, row => (long)row.Tag == expired);
-                Assert.False(Stored(expired));
-                var changedRow = rows.Single(row => (long)row.Tag == changed);
-                Assert.False(changedRow.Cells[0].Enabled);
-                Assert.Equal(Resources.ReUploadForm_FilesAreDeletedOrChanged, changedRow.Cells[2].Text);
-                Assert.Equal(Color.Red, changedRow.Cells[2].ForeColor);
-                var manyRow = rows.Single(row => (long)row.Tag == many);
-                Assert.True(manyRow.Cells[0].Enabled);
-                Assert.Equal(string.Format(Resources.ReUploadForm_Files_More, "Quarterly report for the board m", 2), manyRow.Cells[2].Text);
-                Assert.Equal(30L, manyRow.Cells[3].Data);
-            }
-            SADbUtils.RemoveTaskById(changed);
-            SADbUtils.RemoveTaskById(many);
+                var later = DateTime.UtcNow.AddDays(1);
+                var expired = Seed("100001", DateTime.UtcNow.AddMinutes(-1), AddIn.TempFile("old.txt", 10));
+                var changedFile = AddIn.TempFile("changed.txt", 10);
+                var changed = Seed("100002", later, changedFile);
+                File.AppendAllText(changedFile, "more");
+                var many = Seed("100003", later, AddIn.TempFile("Quarterly report for the board meeting.docx", 10), AddIn.TempFile("b.txt", 10), AddIn.TempFile("c.txt", 10));
+
+                using (var form = Open(out var rows))
+                {
+                    Assert.DoesNotContain(rows, row => (long)row.Tag == expired);
+                    Assert.False(Stored(expired));
+                    var changedRow = rows.Single(row => (long)row.Tag == changed);
+                    Assert.False(changedRow.Cells[0].Enabled);
+                    Assert.Equal(Resources.ReUploadForm_FilesAreDeletedOrChanged, changedRow.Cells[2].Text);
+                    Assert.Equal(Color.Red, changedRow.Cells[2].ForeColor);
+                    var manyRow = rows.Single(row => (long)row.Tag == many);
+                    Assert.True(manyRow.Cells[0].Enabled);
+                    Assert.Equal(string.Format(Resources.ReUploadForm_Files_More, "Quarterly report for the board m", 2), manyRow.Cells[2].Text);
+                    Assert.Equal(30L, manyRow.Cells[3].Data);
+                }
+                SADbUtils.RemoveTaskById(changed);
+                SADbUtils.RemoveTaskById(many);
+            });
         }
 
         [Fact]
         public void DeleteRemovesTheRowOnlyWhenTheDatabaseRemovalSucceeds()
         {
-            var kept = Seed("100004", null, AddIn.TempFile("kept.txt", 10));
-            var gone = Seed("100005", null, AddIn.TempFile("gone.txt", 10));
-            using (var form = Open(out var rows))
+            AddIn.Host.OnUi(() =>
             {
-                var model = AddIn.Get<TableModel>(form, "_tableModel");
-                SADbUtils.RemoveTaskById(gone);
-                foreach (var row in rows)
-                    AddIn.Call(form, "OnDeleteButtonClicked", form, new CellMouseEventArgs(row.Cells[4], 4));
-                Assert.Equal(new[] { gone }, model.Rows.Select(row => (long)row.Tag));
-                Assert.False(Stored(kept));
-            }
+                var kept = Seed("100004", null, AddIn.TempFile("kept.txt", 10));
+                var gone = Seed("100005", null, AddIn.TempFile("gone.txt", 10));
+                using (var form = Open(out var rows))
+                {
+                    var model = AddIn.Get<TableModel>(form, "_tableModel");
+                    SADbUtils.RemoveTaskById(gone);
+                    foreach (var row in rows)
+                        AddIn.Call(form, "OnDeleteButtonClicked", form, new CellMouseEventArgs(row.Cells[4], 4));
+                    Assert.Equal(new[] { gone }, model.Rows.Select(row => (long)row.Tag));
+                    Assert.False(Stored(kept));
+                }
+            });
         }
 
         [Fact]
@@ -87,14 +93,16 @@ namespace BrileTor.Tests
         {
             var file = AddIn.TempFile("again.txt", 5000);
             var id = Seed("100006", null, file);
-            var form = Open(out var rows);
-            var upload = AddIn.Get<Button>(form, "buttonUpload");
-            Assert.Equal((int)ReUploadForm.ButtonState.Disabled, upload.ImageIndex);
-            rows.Single(row => (long)row.Tag == id).Cells[0].Checked = true;
-            Assert.Equal((int)ReUploadForm.ButtonState.Normal, upload.ImageIndex);
-            upload.PerformClick();
-
-            Assert.True(form.IsDisposed);
+            AddIn.Host.OnUi(() =>
+            {
+                var form = Open(out var rows);
+                var upload = AddIn.Get<Button>(form, "buttonUpload");
+                Assert.Equal((int)ReUploadForm.ButtonState.Disabled, upload.ImageIndex);
+                rows.Single(row => (long)row.Tag == id).Cells[0].Checked = true;
+                Assert.Equal((int)ReUploadForm.ButtonState.Normal, upload.ImageIndex);
+                upload.PerformClick();
+                Assert.True(form.IsDisposed);
+            });
             var stored = Path.Combine(Environment.GetEnvironmentVariable("HOME"), ".talsania-store", "100006", "again.txt");
             AddIn.Until(() => !Stored(id));
             Assert.Equal(5000, new FileInfo(stored).Length);
