@@ -57,19 +57,9 @@ namespace BrileTor.Tests
         private readonly HashSet<Form> _answered = new HashSet<Form>();
         private readonly System.Threading.Timer _timer;
 
-        public Boxes(params DialogResult[] answers)
-            : this(new Queue<DialogResult>(answers).Dequeue)
+        public Boxes(Func<string, DialogResult> answer = null)
         {
-        }
-
-        public Boxes(Func<DialogResult> answer)
-            : this(text => { try { return answer(); } catch (InvalidOperationException) { return DialogResult.OK; } })
-        {
-        }
-
-        public Boxes(Func<string, DialogResult> answer)
-        {
-            _answer = answer;
+            _answer = answer ?? (text => DialogResult.OK);
             _timer = new System.Threading.Timer(_ => Answer(), null, 200, 200);
         }
 
