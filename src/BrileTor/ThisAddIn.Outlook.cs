@@ -36,7 +36,6 @@ namespace BrileTor
                     mailTask.CreateSendTask();
                     mailTask.SetListener(ref TalsaNiaMailUploadListener);
                     Tracker.Instance.AddSendMailQueue(mailTask);
-                    mailTask.Start();
 
                     // NEW: save tasks to database
                     try
@@ -70,6 +69,7 @@ namespace BrileTor
                         SAUtils.DebugError(e);
                     }
 
+                    mailTask.Start();
                     // wait for fetching key
                     if (SAUtils.IsOffice2016())
                     {

@@ -36,6 +36,7 @@ namespace BrileTor
 
         private void ThisAddIn_Startup(object sender, System.EventArgs e)
         {
+            SAUtils.SetThreadUiLocaleToOffice();
             SAUtils.CreateSAWorkDir();
             AppDomain.CurrentDomain.SetData("DataDirectory", Constants.SA_WORKING_DIR);
             SADbUtils.CreateDatabase();

@@ -38,7 +38,7 @@ namespace OutlookStandIn
             Registry.CurrentUser.CreateSubKey(PreferencesKey)?.Close(); // an installed Outlook has its Preferences key
         }
 
-        public string Version { get; }
+        public string Version { get; set; }
         public int Major => int.Parse(Version.Split('.')[0]);
         public LanguageSettings LanguageSettings { get; }
         public OutlookInspectors Inspectors { get; } = new OutlookInspectors();

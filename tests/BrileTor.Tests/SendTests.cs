@@ -80,6 +80,28 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void OnOffice2013TheKeyOfTheLinkIsSavedWithTheTask()
+        {
+            var version = AddIn.Host.App.Version;
+            AddIn.Host.App.Version = "15.0.0.0";
+            Environment.SetEnvironmentVariable("TALSANIA_CHUNK_DELAY_MS", "100");
+            try
+            {
+                var mail = ComposeWith(AddIn.TempFile("slow.bin", Constants.MEGA_BYTE));
+                AddIn.Host.Send();
+                AddIn.Until(() => mail.Sent);
+                using (var context = new SADbContext())
+                    Assert.Equal(Path.GetFileName(StoreFolder(mail)), context.TaskSet.Single().Key);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TALSANIA_CHUNK_DELAY_MS", null);
+                AddIn.Host.App.Version = version;
+            }
+            AddIn.Until(NoTaskLeft);
+        }
+
+        [Fact]
         public void ATrackedMailIsHeldBackWhileItHasNoLink()
         {
             var mail = ComposeWith(AddIn.TempFile("wait.txt", 10));
