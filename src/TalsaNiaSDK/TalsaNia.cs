@@ -20,7 +20,7 @@ namespace TalsaNiaSDK
         public static void Callback(PaprikaState pState, PaprikaDetailedState pDetailedState, IntPtr param, IntPtr userptr)
         {
             var task = Marshal.PtrToStructure<TalsaNiaTask>(userptr);
-            var listener = ThisAddIn.TalsaNiaMailUploadListener;
+            var listener = task.listener == IntPtr.Zero ? null : Marshal.GetDelegateForFunctionPointer<TalsaNiaListener>(task.listener);
 
             var saState = TalsaNiaState.TALSANIA_STATE_UNDEFINED;
             var saDetailedState = TalsaNiaDetailedState.TALSANIA_DETAILED_STATE_UNDEFINED;
@@ -124,7 +124,7 @@ namespace TalsaNiaSDK
             if (saState == TalsaNiaState.TALSANIA_STATE_FINISHED || saState == TalsaNiaState.TALSANIA_STATE_ERROR)
             {
                 Marshal.FreeHGlobal(userptr);
-                TaskPtrQueue.Remove(userptr);
+                lock (TaskPtrQueue) TaskPtrQueue.Remove(userptr);
             }
         }
 
@@ -138,8 +138,8 @@ namespace TalsaNiaSDK
         private static IntPtr _multiUploadPtr;
 
         /// <summary>
-        /// Call before creating tasks. The token and option are created once per process and reused
-        /// by later calls; the two option buffers are allocated again on every call.
+        /// Call before creating tasks. The token, option and the two option buffers are created once
+        /// and reused by later calls until Cleanup releases them.
         /// </summary>
         public void Init(string apiKey, string tokenPath)
         {
@@ -177,10 +177,12 @@ namespace TalsaNiaSDK
                 gOption = PaprikaWrapper.paprika_option_create();
             }
 
-            _profileNamePtr = Marshal.StringToHGlobalAuto("TalsaNia for Outlook");
+            if (_profileNamePtr == IntPtr.Zero)
+                _profileNamePtr = Marshal.StringToHGlobalAuto("TalsaNia for Outlook");
             // A 4-byte int set to 1 turns parallel transfer on; the library gets a pointer, so the
             // buffer has to live until Cleanup.
-            _multiUploadPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(int)));
+            if (_multiUploadPtr == IntPtr.Zero)
+                _multiUploadPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(int)));
             Marshal.WriteInt32(_multiUploadPtr, 0, 1);
 
             PaprikaWrapper.paprika_option_set_value(gOption, PaprikaOptionKey.PAPRIKA_OPTION_PROFILE_NAME, _profileNamePtr);
@@ -198,6 +200,7 @@ namespace TalsaNiaSDK
             PaprikaWrapper.paprika_option_close(gOption);
             Marshal.FreeHGlobal(_profileNamePtr);
             Marshal.FreeHGlobal(_multiUploadPtr);
+            gToken = gOption = _profileNamePtr = _multiUploadPtr = IntPtr.Zero;
         }
 
         
@@ -230,7 +233,7 @@ namespace TalsaNiaSDK
             // Copy taken now, so a listener set on the task after Start is not seen by Callback.
             var ptrTask = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(TalsaNiaTask)));
             Marshal.StructureToPtr(task, ptrTask, false);
-            TaskPtrQueue.Add(ptrTask);
+            lock (TaskPtrQueue) TaskPtrQueue.Add(ptrTask);
 
             PaprikaWrapper.paprika_set_auth(ptr, gToken);
             PaprikaWrapper.paprika_set_option(ptr, gOption);

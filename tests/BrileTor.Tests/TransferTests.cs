@@ -20,22 +20,29 @@ namespace BrileTor.Tests
         [InlineData(PaprikaState.PAPRIKA_STATE_PREPARING, PaprikaDetailedState.PAPRIKA_DETAILED_STATE_PREPARING_REQUEST_KEY, TalsaNiaState.TALSANIA_STATE_UNDEFINED, TalsaNiaDetailedState.TALSANIA_DETAILED_STATE_UNDEFINED)]
         public void CallbackMapsTheLibraryStatesForTheListener(PaprikaState state, PaprikaDetailedState detailed, TalsaNiaState expected, TalsaNiaDetailedState expectedDetailed)
         {
+            // The task's own listener hears it, not the add-in's.
             var heard = new List<Tuple<TalsaNiaState, TalsaNiaDetailedState, IntPtr>>();
+            var others = new List<TalsaNiaState>();
             var saved = ThisAddIn.TalsaNiaMailUploadListener;
-            ThisAddIn.TalsaNiaMailUploadListener = (s, d, param, user) => heard.Add(Tuple.Create(s, d, user));
+            ThisAddIn.TalsaNiaMailUploadListener = (s, d, param, user) => others.Add(s);
+            TalsaNiaListener listener = (s, d, param, user) => heard.Add(Tuple.Create(s, d, user));
             try
             {
+                var task = new TalsaNiaTask();
+                new TalsaNia().SetListener(ref task, ref listener, (IntPtr)42);
                 var userptr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(TalsaNiaTask)));
-                Marshal.StructureToPtr(new TalsaNiaTask { listenerUserPtr = (IntPtr)42 }, userptr, false);
+                Marshal.StructureToPtr(task, userptr, false);
                 TalsaNia.Callback(state, detailed, IntPtr.Zero, userptr);
                 if (expected == TalsaNiaState.TALSANIA_STATE_UNDEFINED)
                     Assert.Empty(heard);
                 else
                     Assert.Equal(Tuple.Create(expected, expectedDetailed, (IntPtr)42), Assert.Single(heard));
+                Assert.Empty(others);
             }
             finally
             {
                 ThisAddIn.TalsaNiaMailUploadListener = saved;
+                GC.KeepAlive(listener);
             }
         }
 
