@@ -2,9 +2,9 @@
 # Installs what this Debian machine lacks, builds everything and runs the tests under Xvfb.
 set -e
 cd "$(dirname "$0")"
-if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v xdotool >/dev/null || ! command -v gcc >/dev/null || ! ls /usr/lib/libgdiplus.so* >/dev/null 2>&1; then
+if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v xdotool >/dev/null || ! command -v gcc >/dev/null || ! command -v openssl >/dev/null || ! ls /usr/lib/libgdiplus.so* >/dev/null 2>&1; then
     apt-get update -q
-    DEBIAN_FRONTEND=noninteractive apt-get install -y -q mono-devel xvfb xdotool libgdiplus gcc
+    DEBIAN_FRONTEND=noninteractive apt-get install -y -q mono-devel xvfb xdotool libgdiplus gcc openssl
 fi
 dotnet build tests/BrileTor.Tests/BrileTor.Tests.csproj
 runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"

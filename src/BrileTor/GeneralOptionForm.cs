@@ -141,7 +141,7 @@ namespace BrileTor
                 e.Handled = true;
             }
 
-            this.EnableApplyButton();
+            if (!e.Handled) this.EnableApplyButton();
         }
 
         private void buttonAttachPolicy_Click(object sender, EventArgs e)
@@ -237,10 +237,12 @@ namespace BrileTor
         private void buttonAboutUpdate_Click(object sender, EventArgs e)
         {
             var updater = Updater.CheckUpdate();
+            if (updater == null) return;
             if (updater.UpdateAvailable)
             {
                 var updateForm = new UpdateAvailableForm();
                 var dialogResult = updateForm.ShowDialog();
+                updateForm.Dispose();
                 if (dialogResult == DialogResult.Yes)
                 {
                     var progressForm = new DownloadProgressForm();
@@ -255,6 +257,7 @@ namespace BrileTor
                             progressForm.Close();
                             try
                             {
+                                if (args.Error != null) throw args.Error;
                                 System.Diagnostics.Process.Start(installerPath);
                                 this.Close();
                             }
@@ -274,6 +277,7 @@ namespace BrileTor
             {
                 var msgForm = new NoUpdateForm();
                 msgForm.ShowDialog();
+                msgForm.Dispose();
             }
         }
 

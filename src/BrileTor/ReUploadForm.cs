@@ -154,11 +154,13 @@ namespace BrileTor {
             }
 
             tableView.CellMouseEnter += (o, args) => {
-                args.Cell.Image = Properties.Resources.ic_delete_forever_black_48;
+                if (args.Column == 4)
+                    args.Cell.Image = Properties.Resources.ic_delete_forever_black_48;
             };
 
             tableView.CellMouseLeave += (o, args) => {
-                args.Cell.Image = Properties.Resources.ic_delete_forever_grey_48;
+                if (args.Column == 4)
+                    args.Cell.Image = Properties.Resources.ic_delete_forever_grey_48;
             };
 
             tableView.CellClick += (o, args) => {
@@ -212,6 +214,7 @@ namespace BrileTor {
         private void TableView_ItemChecked(object sender, CellEventArgs e) {
             if (_tableModel.Rows.Cast<Row>().Any(row => row.Cells[0].Checked)) {
                 buttonUpload.ImageIndex = (int) ButtonState.Normal;
+                buttonUpload.RemoveAllButtonEvents();
                 buttonUpload.MouseEnter += Button_MouseEnter;
                 buttonUpload.MouseLeave += Button_MouseLeave;
                 buttonUpload.Click += buttonUpload_Click;

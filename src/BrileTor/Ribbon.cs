@@ -130,6 +130,7 @@ namespace BrileTor
         {
             _generalOptionForm = new GeneralOptionForm();
             _generalOptionForm.ShowDialog();
+            _generalOptionForm.Dispose();
         }
 
         public IPictureDisp GetImage(string imageName)
@@ -231,60 +232,73 @@ namespace BrileTor
 
                     try
                     {
-                        bool attachedDirectly = false;
-                        if (isBuiltIn)
+                        try
                         {
-                            // AttachType 2 always attaches directly; otherwise the file goes in
-                            // directly only while the message total plus this file stays within
-                            // AttachLimit × 1024000 bytes, e.g. a limit of 10 gives 10240000
-                            // bytes.
-                            if (Settings.Default.AttachType == 2 ||
-                                mailItem.TotalAttachSize() + file.Length <= Settings.Default.AttachLimit * MEGA_BYTE)
+                            bool attachedDirectly = false;
+                            if (isBuiltIn)
                             {
-                                mailItem.Attachments.Add(file.FullName, OlAttachmentType.olByValue, 1, file.Name);
-                                attachedDirectly = true;
+                                // AttachType 2 always attaches directly; otherwise the file goes in
+                                // directly only while the message total plus this file stays within
+                                // AttachLimit × 1024000 bytes, e.g. a limit of 10 gives 10240000
+                                // bytes.
+                                if (Settings.Default.AttachType == 2 ||
+                                    mailItem.TotalAttachSize() + file.Length <= Settings.Default.AttachLimit * MEGA_BYTE)
+                                {
+                                    Attachment attachment = attachments.Add(file.FullName, OlAttachmentType.olByValue, 1, file.Name);
+                                    if (attachment != null)
+                                    {
+                                        Marshal.ReleaseComObject(attachment);
+                                    }
+                                    attachedDirectly = true;
+                                }
+                            }
+
+                            // Files not attached directly are added as link files from CreateMetaFile,
+                            // which are all the non-built-in buttons ever add.
+                            if (!attachedDirectly)
+                            {
+                                // The combined size of link-file attachments is capped at 10737418240
+                                // bytes (10 GiB); one file over that cap ends the whole batch, so
+                                // later files are not attached.
+                                if ((file.Length + mailItem.TotalSAAttachSize()) > (Int64)10737418240)
+                                {
+                                    MessageBox.Show(Resources.MailItem_AttachmentAdd_Maximum_Attachment_Size_Exceed, "TalsaNia for Outlook", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                    break;
+                                }
+
+                                string metaFilePath = SAUtils.CreateMetaFile(file);
+                                Attachment metaFile = attachments.Add(metaFilePath, OlAttachmentType.olByValue, 1, Path.GetFileName(metaFilePath));
+                                if (metaFile != null)
+                                {
+                                    // The COM Attachment is released at once so the reference isn't
+                                    // kept for the rest of the loop.
+                                    Marshal.ReleaseComObject(metaFile);
+                                }
+                            }
+                        }
+                        catch (COMException e)
+                        {
+                            SAUtils.DebugError(e);
+                            if (MessageBox.Show(String.Format("{0} ({1}MB)\n\n{2}", file.Name, file.Length / MEGA_BYTE, Resources.Ribbon_AttachFile_FilesizeExceedServerLimit),
+                                    Resources.TalsaNia_ServiceName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                            {
+                                string metaFilePath = SAUtils.CreateMetaFile(file);
+                                mailItem.Attachments.Add(metaFilePath, OlAttachmentType.olByValue, 1, Path.GetFileName(metaFilePath));
                             }
                         }
 
-                        // Files not attached directly are added as link files from CreateMetaFile,
-                        // which are all the non-built-in buttons ever add.
-                        if (!attachedDirectly)
+                        // With AttachType 0, once the total attachment size passes AttachLimit ×
+                        // 1048576 bytes, the message's attachments are converted to the link form,
+                        // checked again after every file.
+                        if (Settings.Default.AttachType == 0 && mailItem.TotalAttachSize() > Settings.Default.AttachLimit * 1048576L)
                         {
-                            // The combined size of link-file attachments is capped at 10737418240
-                            // bytes (10 GiB); one file over that cap ends the whole batch, so
-                            // later files are not attached and isAttaching stays true.
-                            if ((file.Length + mailItem.TotalSAAttachSize()) > (Int64)10737418240)
-                            {
-                                MessageBox.Show(Resources.MailItem_AttachmentAdd_Maximum_Attachment_Size_Exceed, "TalsaNia for Outlook", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                                return;
-                            }
-
-                            string metaFilePath = SAUtils.CreateMetaFile(file);
-                            Attachment metaFile = attachments.Add(metaFilePath, OlAttachmentType.olByValue, 1, Path.GetFileName(metaFilePath));
-                            if (metaFile != null)
-                            {
-                                // The COM Attachment is released at once so the reference isn't
-                                // kept for the rest of the loop.
-                                Marshal.ReleaseComObject(metaFile);
-                            }
+                            mailItem.ConvertToSAAttach();
                         }
                     }
-                    catch (COMException)
+                    catch (Exception e)
                     {
-                        if (MessageBox.Show(String.Format("{0} ({1}MB)\n\n{2}", file.Name, file.Length / MEGA_BYTE, Resources.Ribbon_AttachFile_FilesizeExceedServerLimit),
-                                Resources.TalsaNia_ServiceName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
-                        {
-                            string metaFilePath = SAUtils.CreateMetaFile(file);
-                            mailItem.Attachments.Add(metaFilePath, OlAttachmentType.olByValue, 1, Path.GetFileName(metaFilePath));
-                        }
-                    }
-
-                    // With AttachType 0, once the total attachment size passes AttachLimit ×
-                    // 1048576 bytes, the message's attachments are converted to the link form,
-                    // checked again after every file.
-                    if (Settings.Default.AttachType == 0 && mailItem.TotalAttachSize() > Settings.Default.AttachLimit * 1048576L)
-                    {
-                        mailItem.ConvertToSAAttach();
+                        SAUtils.DebugError(e);
+                        MessageBox.Show(String.Format("{0}\n{1}", file.Name, e.Message), "TalsaNia for Outlook", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 if (attachments != null)

@@ -101,7 +101,7 @@ namespace BrileTor
                     transferred += file.Transferred;
                 }
 
-                return (int) (transferred*100d/total);
+                return total == 0 ? 100 : (int) (transferred*100d/total);
             }
         }
 

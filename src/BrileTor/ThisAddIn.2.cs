@@ -22,6 +22,7 @@ namespace BrileTor
                     progressForm.Close();
                     try
                     {
+                        if (eventArgs.Error != null) throw eventArgs.Error;
                         Process.Start(installerPath);
                     }
                     catch (Exception e)

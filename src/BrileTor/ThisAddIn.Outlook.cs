@@ -148,10 +148,6 @@ namespace BrileTor
                     mailTask.CreateSendTask();
                     mailTask.SetListener(ref TalsaNiaMailUploadListener);
                     Tracker.Instance.AddSendMailQueue(mailTask);
-                    mailTask.Start();
-
-                    // wait for fetching key
-                    mailTask.WaitForKey();
 
                     // NEW: save tasks to database
                     try
@@ -188,6 +184,13 @@ namespace BrileTor
                     {
                         SAUtils.DebugError(e);
                     }
+
+                    // Started once the task is in the database, so its callbacks find the row;
+                    // the key callback fills in Key, Url and Expiration.
+                    mailTask.Start();
+
+                    // wait for fetching key
+                    mailTask.WaitForKey();
 
                     if (SAUtils.IsOffice2016())
                     {

@@ -129,6 +129,7 @@ namespace BrileTor
                     {
                         mailItem.Attachments.Add(metaFilePath, Outlook.OlAttachmentType.olByValue, 1, Path.GetFileName(metaFilePath));
                     }
+                    cancel = true;
                     try
                     {
                         attachment.Delete();

@@ -98,6 +98,8 @@ namespace BrileTor
             this.buttonNo.ImageList = this.imageListButtonRed100;
             this.buttonNo.Name = "buttonNo";
             this.buttonNo.UseVisualStyleBackColor = true;
+            this.buttonNo.MouseEnter += new System.EventHandler(this.Button_MouseEnter);
+            this.buttonNo.MouseLeave += new System.EventHandler(this.Button_MouseLeave);
             // 
             // UpdateAvailableForm
             // 

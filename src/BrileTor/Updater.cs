@@ -22,7 +22,7 @@ namespace BrileTor
         public static Updater CheckUpdate()
         {
             var doc = new HtmlDocument();
-            var request = WebRequest.Create("http://update.example/outlook/version.php");
+            var request = WebRequest.Create("https://update.example/outlook/version.php");
             WebResponse response = null;
             var exception = false;
 
@@ -46,11 +46,19 @@ namespace BrileTor
             if (doc.DocumentNode == null) return null;
 
             var info = new Updater();
-            var gupNode = doc.DocumentNode.SelectSingleNode("gup");
+            try
+            {
+                var gupNode = doc.DocumentNode.SelectSingleNode("gup");
 
-            info.CurVersion = new Version(gupNode.SelectSingleNode("version").InnerText);
-            info.MinVersion = new Version(gupNode.SelectSingleNode("minversion").InnerText);
-            info.Downlink = gupNode.SelectSingleNode("location").InnerText;
+                info.CurVersion = new Version(gupNode.SelectSingleNode("version").InnerText);
+                info.MinVersion = new Version(gupNode.SelectSingleNode("minversion").InnerText);
+                info.Downlink = gupNode.SelectSingleNode("location").InnerText;
+            }
+            catch (Exception e)
+            {
+                SAUtils.DebugError(e);
+                return null;
+            }
 
             return info;
         }

@@ -26,10 +26,12 @@ namespace BrileTor
         {
             try
             {
-                var searcher = new ManagementObjectSearcher("SELECT Caption FROM Win32_OperatingSystem");
-                var s = searcher.Get();
-                var os = s.Cast<ManagementObject>().Select(x => x.GetPropertyValue("Caption"));
-                return os.FirstOrDefault()?.ToString() ?? "Unknown";
+                using (var searcher = new ManagementObjectSearcher("SELECT Caption FROM Win32_OperatingSystem"))
+                using (var s = searcher.Get())
+                {
+                    var os = s.Cast<ManagementObject>().Select(x => x.GetPropertyValue("Caption"));
+                    return os.FirstOrDefault()?.ToString() ?? "Unknown";
+                }
             }
             catch (Exception)
             {

@@ -230,9 +230,9 @@ namespace OutlookStandIn
             if (limit > 0 && ToArray().Sum(a => a.Length) + file.Length > limit * 1024)
                 throw new COMException($"The attachment size exceeds the allowable limit ({limit} KB): {file.Name}");
             var attachment = OutlookAttachment.New(mail, file, DisplayName as string ?? file.Name);
-            if (mail.RaiseBeforeAttachmentAdd(attachment) || attachment.Deleted)
+            if (mail.RaiseBeforeAttachmentAdd(attachment))
             {
-                OutlookHost.Print($"not attached (cancelled or deleted in BeforeAttachmentAdd): {file.Name}");
+                OutlookHost.Print($"not attached (cancelled in BeforeAttachmentAdd): {file.Name}");
                 return null;
             }
             lock (items) items.Add(attachment);
@@ -252,7 +252,6 @@ namespace OutlookStandIn
         readonly string source;
         readonly byte[] data; // the file's bytes at attach time, small files only
         internal long Length { get; }
-        internal bool Deleted { get; private set; }
 
         internal static OutlookAttachment New(OutlookMail mail, FileInfo file, string displayName)
         {
@@ -284,14 +283,13 @@ namespace OutlookStandIn
         /// <summary>The first line of a link file's data: the path of the file it stands for.</summary>
         internal string LinkTarget => data != null && FileName.EndsWith(".talsania") ? new StreamReader(new MemoryStream(data)).ReadLine() : null;
 
+        /// <summary>An attachment not yet in the collection (as in BeforeAttachmentAdd) cannot be deleted.</summary>
         public void Delete() => mail.Host.OnUi(() =>
         {
-            Deleted = true;
-            if (mail.Attachments is OutlookAttachments all && all.Remove(Self))
-            {
-                OutlookHost.Print($"removed: {DisplayName}");
-                mail.Host.Changed(mail);
-            }
+            if (!(mail.Attachments is OutlookAttachments all && all.Remove(Self)))
+                throw new COMException("The attachment has not been added to the item.");
+            OutlookHost.Print($"removed: {DisplayName}");
+            mail.Host.Changed(mail);
         });
 
         public void SaveAsFile(string Path)

@@ -1,19 +1,25 @@
-// Stands in for the add-in's update server (http://update.example/outlook/version.php,
+// Stands in for the add-in's update server (https://update.example/outlook/version.php,
 // asked by Updater.CheckUpdate) and for the server the installer is downloaded from
 // (GeneralOptionForm.buttonAboutUpdate_Click, ThisAddIn.downloadVSTOInstaller).
 //
 // Usage: mono UpdateServer.exe PORT VERSION MINVERSION INSTALLER_FILE
 //
 // Listens on 127.0.0.1:PORT. Run the add-in with http_proxy=http://127.0.0.1:PORT so that
-// its request for the fixed URL comes here (in absolute form, as a proxy receives it).
+// its request for the fixed URL comes here: a CONNECT to update.example:443, answered with TLS
+// under a self-signed certificate for update.example, made with openssl on the first start and kept
+// beside this program (update.example.pem); Mono trusts it after `cert-sync --user update.example.pem`.
 // Any request whose path ends in version.php gets
 //   <gup><version>V</version><minversion>M</minversion><location>http://127.0.0.1:PORT/NAME</location></gup>
-// and a request for /NAME (direct or through the proxy) gets the installer file's bytes.
+// and a request for /NAME (direct or through the proxy) gets the installer file's bytes (404 while
+// the file is missing).
 // Every request line is printed to stdout. Runs until killed.
 using System;
 using System.IO;
+using System.Diagnostics;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 
@@ -26,6 +32,7 @@ namespace UpdateServer
         private static string _installerFile;
         private static string _installerPath;   // URL path of the installer, e.g. "/setup.exe"
         private static string _location;
+        private static X509Certificate2 _certificate;
 
         private static int Main(string[] args)
         {
@@ -41,6 +48,8 @@ namespace UpdateServer
             _installerFile = Path.GetFullPath(args[3]);
             _installerPath = "/" + Uri.EscapeDataString(Path.GetFileName(_installerFile));
             _location = "http://127.0.0.1:" + port + _installerPath;
+
+            _certificate = Certificate(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "update.example"));
 
             var listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
@@ -59,16 +68,21 @@ namespace UpdateServer
             try
             {
                 using (client)
-                using (var stream = client.GetStream())
                 {
-                    var requestLine = ReadLine(stream);
+                    Stream stream = client.GetStream();
+                    var requestLine = ReadRequest(stream);
                     if (string.IsNullOrEmpty(requestLine)) return;
-                    Console.WriteLine(requestLine);
 
-                    // Skip the headers, up to the empty line.
-                    string header;
-                    while (!string.IsNullOrEmpty(header = ReadLine(stream)))
+                    // A tunnel through the proxy: TLS, then the request inside it.
+                    if (requestLine.StartsWith("CONNECT "))
                     {
+                        var established = Encoding.ASCII.GetBytes("HTTP/1.1 200 Connection established\r\n\r\n");
+                        stream.Write(established, 0, established.Length);
+                        var tls = new SslStream(stream);
+                        tls.AuthenticateAsServer(_certificate);
+                        stream = tls;
+                        requestLine = ReadRequest(stream);
+                        if (string.IsNullOrEmpty(requestLine)) return;
                     }
 
                     var parts = requestLine.Split(' ');
@@ -89,7 +103,7 @@ namespace UpdateServer
                                   "</minversion><location>" + _location + "</location></gup>";
                         Respond(stream, method, "200 OK", "text/xml", Encoding.UTF8.GetBytes(xml));
                     }
-                    else if (path == _installerPath)
+                    else if (path == _installerPath && File.Exists(_installerFile))
                     {
                         Respond(stream, method, "200 OK", "application/octet-stream", File.ReadAllBytes(_installerFile));
                     }
@@ -97,11 +111,44 @@ namespace UpdateServer
                     {
                         Respond(stream, method, "404 Not Found", "text/plain", Encoding.UTF8.GetBytes("not found\n"));
                     }
+                    stream.Close();
                 }
             }
             catch (Exception e)
             {
                 Console.WriteLine("error: " + e.Message);
+            }
+        }
+
+        // Reads the request line, prints it and skips the headers, up to the empty line.
+        private static string ReadRequest(Stream stream)
+        {
+            var requestLine = ReadLine(stream);
+            if (string.IsNullOrEmpty(requestLine)) return requestLine;
+            Console.WriteLine(requestLine);
+            while (!string.IsNullOrEmpty(ReadLine(stream)))
+            {
+            }
+            return requestLine;
+        }
+
+        // BASE.pem and BASE.pfx; made with openssl when missing (PKCS#12 with the algorithms Mono reads).
+        private static X509Certificate2 Certificate(string path)
+        {
+            if (!File.Exists(path + ".pfx"))
+            {
+                OpenSsl($"req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=update.example -addext subjectAltName=DNS:update.example -keyout \"{path}.key\" -out \"{path}.pem\"");
+                OpenSsl($"pkcs12 -export -passout pass: -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1 -inkey \"{path}.key\" -in \"{path}.pem\" -out \"{path}.pfx\"");
+            }
+            return new X509Certificate2(path + ".pfx", "");
+        }
+
+        private static void OpenSsl(string arguments)
+        {
+            using (var process = Process.Start(new ProcessStartInfo("openssl", arguments) { UseShellExecute = false, RedirectStandardError = true }))
+            {
+                process.StandardError.ReadToEnd();
+                process.WaitForExit();
             }
         }
 

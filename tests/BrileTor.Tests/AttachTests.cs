@@ -69,6 +69,26 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void ARibbonBatchReportsAFailedFileAndEndsAtTheLinkCap()
+        {
+            var inspector = Compose(1, 10);
+            var ribbon = (Ribbon)AddIn.Host.Ribbon;
+            var missing = AddIn.TempFile("missing.bin", 10);
+            File.Delete(missing);
+            var files = new[] { AddIn.TempFile("first.bin", 10), missing, AddIn.TempFile("huge.bin", 11 * Constants.GIGA_BYTE), AddIn.TempFile("late.bin", 10) };
+            using (var boxes = new Boxes())
+            {
+                AddIn.Call(ribbon, "AttachFile", new RibbonControl { Id = "buttonAttachFile", Context = inspector }, files.Select(f => new FileInfo(f)).ToArray(), false);
+                boxes.WaitFor(2);
+                AddIn.Until(() => !ribbon.isAttaching);
+                Assert.StartsWith("missing.bin\n", boxes.Seen[0]);
+                Assert.Equal(Resources.MailItem_AttachmentAdd_Maximum_Attachment_Size_Exceed, boxes.Seen[1]);
+            }
+            Assert.Equal(new[] { "first.bin.talsania" }, AddIn.Attachments(inspector.Mail));
+            AddIn.Host.Close();
+        }
+
+        [Fact]
         public void ConvertToSAAttachKeepsExistingLinkFiles()
         {
             var inspector = Compose(2, 10);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -89,22 +90,34 @@ namespace BrileTor.Tests
         }
 
         [Fact]
-        public void UploadSendsTheTickedTaskAgainUnderItsKey()
+        public void UploadSendsEachTickedTaskOnceAgainUnderItsKey()
         {
             var file = AddIn.TempFile("again.txt", 5000);
             var id = Seed("100006", null, file);
-            AddIn.Host.OnUi(() =>
+            var other = Seed("100007", null, AddIn.TempFile("other.txt", 10));
+            Environment.SetEnvironmentVariable("TALSANIA_CHUNK_DELAY_MS", "1000");
+            try
             {
-                var form = Open(out var rows);
-                var upload = AddIn.Get<Button>(form, "buttonUpload");
-                Assert.Equal((int)ReUploadForm.ButtonState.Disabled, upload.ImageIndex);
-                rows.Single(row => (long)row.Tag == id).Cells[0].Checked = true;
-                Assert.Equal((int)ReUploadForm.ButtonState.Normal, upload.ImageIndex);
-                upload.PerformClick();
-                Assert.True(form.IsDisposed);
-            });
+                AddIn.Host.OnUi(() =>
+                {
+                    var form = Open(out var rows);
+                    var upload = AddIn.Get<Button>(form, "buttonUpload");
+                    Assert.Equal((int)ReUploadForm.ButtonState.Disabled, upload.ImageIndex);
+                    foreach (var row in rows)
+                        row.Cells[0].Checked = true;
+                    Assert.Equal((int)ReUploadForm.ButtonState.Normal, upload.ImageIndex);
+                    upload.PerformClick();
+                    Assert.True(form.IsDisposed);
+                    var started = AddIn.Get<List<SAMailTask>>(Tracker.Instance, "_sendMailQueue").Select(task => task.DbTaskId).Where(taskId => taskId == id || taskId == other);
+                    Assert.Equal(new[] { id, other }, started.OrderBy(taskId => taskId));
+                });
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TALSANIA_CHUNK_DELAY_MS", null);
+            }
             var stored = Path.Combine(Environment.GetEnvironmentVariable("HOME"), ".talsania-store", "100006", "again.txt");
-            AddIn.Until(() => !Stored(id));
+            AddIn.Until(() => !Stored(id) && !Stored(other));
             Assert.Equal(5000, new FileInfo(stored).Length);
         }
     }
