@@ -329,6 +329,8 @@ namespace BrileTor
                 }
                 else
                 {
+                    // ends a send still waiting for the key
+                    mailTask.Cancel();
                     SADbUtils.RemoveTaskById(mailTask.DbTaskId);
                     Tracker.Instance.RemoveSendMailQueue(mailTask.TaskId);
                 }
