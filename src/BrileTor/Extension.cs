@@ -134,7 +134,7 @@ namespace BrileTor
             border.Color = (WdColor)(red + green * 256 + blue * 256 * 256);
         }
 
-        public static bool IsAttachVaild(this SADbTask task)
+        public static bool IsAttachValid(this SADbTask task)
         {
             // A task with no files counts as valid.
             return task.Files.All(file =>
@@ -170,21 +170,21 @@ namespace BrileTor
         {
             // These private static fields are the keys WinForms uses for each event in the
             // control's Events list (.NET Framework names first, then Mono's).
-            FieldInfo f1 = typeof(Control).GetField("EventClick",
+            FieldInfo clickField = typeof(Control).GetField("EventClick",
                 BindingFlags.Static | BindingFlags.NonPublic) ?? typeof(Control).GetField("ClickEvent",
                 BindingFlags.Static | BindingFlags.NonPublic);
 
-            FieldInfo f2 = typeof(Control).GetField("EventMouseEnter",
+            FieldInfo mouseEnterField = typeof(Control).GetField("EventMouseEnter",
                 BindingFlags.Static | BindingFlags.NonPublic) ?? typeof(Control).GetField("MouseEnterEvent",
                 BindingFlags.Static | BindingFlags.NonPublic);
 
-            FieldInfo f3 = typeof(Control).GetField("EventMouseLeave",
+            FieldInfo mouseLeaveField = typeof(Control).GetField("EventMouseLeave",
                 BindingFlags.Static | BindingFlags.NonPublic) ?? typeof(Control).GetField("MouseLeaveEvent",
                 BindingFlags.Static | BindingFlags.NonPublic);
 
-            object obj1 = f1.GetValue(b);
-            object obj2 = f2.GetValue(b);
-            object obj3 = f3.GetValue(b);
+            object clickKey = clickField.GetValue(b);
+            object mouseEnterKey = mouseEnterField.GetValue(b);
+            object mouseLeaveKey = mouseLeaveField.GetValue(b);
 
             PropertyInfo pi = b.GetType().GetProperty("Events",
                 BindingFlags.NonPublic | BindingFlags.Instance);
@@ -192,9 +192,9 @@ namespace BrileTor
             EventHandlerList list = (EventHandlerList)pi.GetValue(b, null);
             // Only Click, MouseEnter and MouseLeave handlers are removed; other events keep
             // theirs.
-            list.RemoveHandler(obj1, list[obj1]);
-            list.RemoveHandler(obj2, list[obj2]);
-            list.RemoveHandler(obj3, list[obj3]);
+            list.RemoveHandler(clickKey, list[clickKey]);
+            list.RemoveHandler(mouseEnterKey, list[mouseEnterKey]);
+            list.RemoveHandler(mouseLeaveKey, list[mouseLeaveKey]);
         }
     }
 }

@@ -36,10 +36,10 @@ namespace BrileTor
         {
             // A "." is appended and its width subtracted, so trailing spaces are measured and the
             // renderer's fixed padding cancels out.
-            var p = TextRenderer.MeasureText(".", this.Font);
-            var q = TextRenderer.MeasureText(this.Text + ".", this.Font);
+            var dotSize = TextRenderer.MeasureText(".", this.Font);
+            var textSize = TextRenderer.MeasureText(this.Text + ".", this.Font);
 
-            return new Size(q.Width - p.Width, q.Height);
+            return new Size(textSize.Width - dotSize.Width, textSize.Height);
         }
     }
 }

@@ -133,7 +133,7 @@ namespace BrileTor {
 
                         // The checkbox is disabled so the row can never be ticked, and the click
                         // handler checks the same flag.
-                        if (!task.IsAttachVaild()) {
+                        if (!task.IsAttachValid()) {
                             row.Cells[0].Enabled = false;
                             row.Cells[2].Text = Properties.Resources.ReUploadForm_FilesAreDeletedOrChanged;
                             row.Cells[2].ForeColor = Color.Red;
@@ -235,7 +235,7 @@ namespace BrileTor {
                         // 체크된 로우.
                         if (row.Cells[0].Checked) {
                             SADbTask task = db.TaskSet.Find(row.Tag);
-                            if(task != null && task.IsAttachVaild()) {
+                            if(task != null && task.IsAttachValid()) {
                                 var mailTask = new SAMailTask(task.Id, task.Files.Select(file => file.ToSAFileInfo()).ToArray(), ThisAddIn.TalsaNia);
                                 mailTask.CreateSendTaskByKey(task.Key);
                                 mailTask.SetListener(ref ThisAddIn.TalsaNiaMailUploadListener);

@@ -126,7 +126,7 @@ namespace BrileTor
             cancelDefault = true;
         }
 
-        public void Option_Click(IRibbonControl controle)
+        public void Option_Click(IRibbonControl control)
         {
             _generalOptionForm = new GeneralOptionForm();
             _generalOptionForm.ShowDialog();

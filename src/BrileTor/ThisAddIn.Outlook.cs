@@ -125,7 +125,7 @@ namespace BrileTor
             }
         }
 
-        private void MailItem_Send2(Outlook.MailItem mailItem, ref bool cancel)
+        private void InlineMailItem_Send(Outlook.MailItem mailItem, ref bool cancel)
         {
             Outlook.Inspector activeInspector = Application.ActiveInspector();
             Outlook.MailItem activeMailItem = (activeInspector != null) ? activeInspector.CurrentItem as Outlook.MailItem : null;

@@ -64,7 +64,7 @@ namespace BrileTor
                     if (inlineItem == null)
                         return;
                     inlineItem.BeforeAttachmentAdd += MailItem_BeforeAttachmentAdd;
-                    ((Outlook.ItemEvents_10_Event)inlineItem).Send += (ref bool cancel) => MailItem_Send2(inlineItem, ref cancel);
+                    ((Outlook.ItemEvents_10_Event)inlineItem).Send += (ref bool cancel) => InlineMailItem_Send(inlineItem, ref cancel);
                 };
             }
 

@@ -87,7 +87,7 @@ namespace Paprika
 	/// registered, or the collector can free it and the native callback will land in freed memory.
 	/// </summary>
 	[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-	public delegate void PaprikaLisenter(PaprikaState state, PaprikaDetailedState detailedState, IntPtr param, IntPtr userptr);
+	public delegate void PaprikaListener(PaprikaState state, PaprikaDetailedState detailedState, IntPtr param, IntPtr userptr);
 
 	/// <summary>
 	/// Option keys are passed to the native side as their integer values; the UNUSED slots hold 9

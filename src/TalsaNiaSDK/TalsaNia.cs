@@ -133,7 +133,7 @@ namespace TalsaNiaSDK
         private static IntPtr gToken;
         private static string gTokenPath = null;
         private static IntPtr gOption;
-        private static PaprikaLisenter _listener;
+        private static PaprikaListener _listener;
         private static IntPtr _profileNamePtr;
         private static IntPtr _multiUploadPtr;
 
@@ -229,7 +229,7 @@ namespace TalsaNiaSDK
         {
             var ptr = task.task;
 
-            _listener = _listener ?? new PaprikaLisenter(Callback);
+            _listener = _listener ?? new PaprikaListener(Callback);
             // Copy taken now, so a listener set on the task after Start is not seen by Callback.
             var ptrTask = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(TalsaNiaTask)));
             Marshal.StructureToPtr(task, ptrTask, false);

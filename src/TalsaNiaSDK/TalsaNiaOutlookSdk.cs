@@ -115,12 +115,12 @@ namespace Paprika
         [DllImport("talsania.dll", EntryPoint = "paprika_create_upload",
             CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
         public static extern IntPtr paprika_create_upload(string[] files, uint fileNumber,
-            PaprikaTransferMode trasnferMode);
+            PaprikaTransferMode transferMode);
 
         [DllImport("talsania.dll", EntryPoint = "paprika_create_upload_by_key",
             CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
         public static extern IntPtr paprika_create_upload_by_key(string[] files, uint fileNumber, string key,
-            PaprikaTransferMode trasnferMode);
+            PaprikaTransferMode transferMode);
 
         [DllImport("talsania.dll", EntryPoint= "paprika_create_download",
             CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
@@ -156,7 +156,7 @@ namespace Paprika
 
         [DllImport("talsania.dll", EntryPoint = "paprika_set_listner",
             CallingConvention = CallingConvention.Cdecl)]
-        public static extern void paprika_set_listner(IntPtr task, [MarshalAs(UnmanagedType.FunctionPtr)] PaprikaLisenter func, IntPtr userptr);
+        public static extern void paprika_set_listner(IntPtr task, [MarshalAs(UnmanagedType.FunctionPtr)] PaprikaListener func, IntPtr userptr);
 
         [DllImport("talsania.dll", EntryPoint = "paprika_get_value",
             CallingConvention = CallingConvention.Cdecl)]

@@ -33,7 +33,7 @@ enum { V_KEY = 0, V_FILE_STATE = 1, V_LINK_URL = 3, V_EXPIRES = 4 };
 #define EXPIRY_SECONDS (7 * 24 * 3600)
 #define NOPTIONS 16
 
-typedef void (*listener_fn)(int state, int detailed, void *param, void *userptr); /* PaprikaLisenter */
+typedef void (*listener_fn)(int state, int detailed, void *param, void *userptr); /* PaprikaListener */
 typedef struct { u16 *name, *fullPath; uint64_t size, sent; } file_state; /* PaprikaTransferFileState */
 typedef struct { uint32_t number; file_state *fileState; } all_state;      /* PaprikaAllTransferFileState */
 typedef struct { char *id, *pw; int fresh; } auth_t;
