@@ -11,9 +11,9 @@ namespace BrileTor
         public const long MEGA_BYTE = 1048576L;
         public const long GIGA_BYTE = 1073741824L;
         /// <summary>
-        /// 10 × GIGA_BYTE, so 10 GiB.
+        /// 10 GiB.
         /// </summary>
-        public const long SA_ATTACH_LIMIT = 10737418240L;
+        public const long SA_ATTACH_LIMIT = 10 * GIGA_BYTE;
 
         public const string SA_TOKEN_NAME = ".talsania-token";
 

@@ -72,7 +72,7 @@ namespace BrileTor
         {
             // A placeholder is recognised only by being attached by value with the exact,
             // case-sensitive extension ".talsania".
-            return attach.Type == OlAttachmentType.olByValue && Path.GetExtension(attach.FileName) == ".talsania";
+            return attach.Type == OlAttachmentType.olByValue && Path.GetExtension(attach.FileName) == Constants.SA_DUMMY_EXTENSION;
         }
 
         public static long GetSAAttachSize(this Attachment attach)
@@ -81,7 +81,7 @@ namespace BrileTor
 
             // Property tag 0x37010102 is the MAPI attachment data, a binary property holding the
             // placeholder file's bytes.
-            object rawData = attach.PropertyAccessor.GetProperty("http://schemas.microsoft.com/mapi/proptag/0x37010102");
+            object rawData = attach.PropertyAccessor.GetProperty(Constants.PR_ATTACH_DATA_BIN);
             MemoryStream memoryStream = new MemoryStream((dynamic)rawData); // set type by 'dynamic' for stopping EE_ASSUMPTION_FAILURE
             
             using (StreamReader reader = new StreamReader(memoryStream))

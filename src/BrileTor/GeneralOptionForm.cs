@@ -248,7 +248,7 @@ namespace BrileTor
                     var progressForm = new DownloadProgressForm();
                     progressForm.Show();
 
-                    var installerPath = Path.Combine(Path.GetTempPath(), @"TalsaNiaOutlookSetup.exe");
+                    var installerPath = Path.Combine(Path.GetTempPath(), Constants.SA_INSTALLER_NAME);
                     using (var client = new WebClient())
                     {
                         client.DownloadFileAsync(new Uri(updater.Downlink), installerPath);
@@ -266,7 +266,7 @@ namespace BrileTor
                                 SAUtils.DebugError(ex, false);
                                 MessageBox.Show(
                                     $"{Properties.Resources.Ribbon_Options_Update_Open_File_Failed}\n{ex.Message}",
-                                    "TalsaNia for Outlook", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    Constants.SA_PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                         };
                         client.DownloadProgressChanged += (o, args) => progressForm.DownloadProgressChanged(o, args);
@@ -335,12 +335,12 @@ namespace BrileTor
             if (this.radioButtonAttachPolicyLimit.Checked)
             {
                 Properties.Settings.Default.AttachType = (int) AttachType.AttachLimit;
-                SAUtils.SetSALimitReg((int)AttachType.AttachLimit);
+                SAUtils.SetSALimitReg(0);
             }
             else if (this.radioButtonAttachPolicyAll.Checked)
             {
                 Properties.Settings.Default.AttachType = (int) AttachType.AttachAll;
-                SAUtils.SetSALimitReg((int)AttachType.AttachLimit);
+                SAUtils.SetSALimitReg(0);
             }
             else if (this.radioButtonAttachPolicyAsk.Checked)
             {
@@ -358,7 +358,7 @@ namespace BrileTor
             {
                 System.Windows.Forms.MessageBox.Show(
                     Properties.Resources.GeneralOptionForm_ApplySetting_Please_Restart_Msgbox,
-                    "TalsaNia for Outlook", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    Constants.SA_PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
             #endregion

@@ -26,8 +26,9 @@ namespace BrileTor
         CommonOpenFileDialog _attachFolderDialog;
         GeneralOptionForm _generalOptionForm;
         /// <summary>
-        /// 1024000 bytes (1000 × 1024), not 1048576; the built-in path's limit check and the size
-        /// in the COM error message use this unit, while the conversion check below uses 1048576.
+        /// 1024000 bytes (1000 × 1024), not Constants.MEGA_BYTE; the built-in path's limit check and
+        /// the size in the COM error message use this unit, while the conversion check below uses
+        /// Constants.MEGA_BYTE.
         /// </summary>
         const long MEGA_BYTE = 1024000;
         string _explorerOptionsLabel;
@@ -99,7 +100,7 @@ namespace BrileTor
                 // then attaches nothing.
                 if (!files.Any())
                 {
-                    MessageBox.Show(Resources.Ribbon_AttachFolder_No_File_Selected, "TalsaNia for Outlook", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(Resources.Ribbon_AttachFolder_No_File_Selected, Constants.SA_PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
                 AttachFile(control, files, false);
             }
@@ -237,11 +238,11 @@ namespace BrileTor
                             bool attachedDirectly = false;
                             if (isBuiltIn)
                             {
-                                // AttachType 2 always attaches directly; otherwise the file goes in
+                                // AttachAsk always attaches directly; otherwise the file goes in
                                 // directly only while the message total plus this file stays within
                                 // AttachLimit × 1024000 bytes, e.g. a limit of 10 gives 10240000
                                 // bytes.
-                                if (Settings.Default.AttachType == 2 ||
+                                if (Settings.Default.AttachType == (int)AttachType.AttachAsk ||
                                     mailItem.TotalAttachSize() + file.Length <= Settings.Default.AttachLimit * MEGA_BYTE)
                                 {
                                     Attachment attachment = attachments.Add(file.FullName, OlAttachmentType.olByValue, 1, file.Name);
@@ -257,12 +258,12 @@ namespace BrileTor
                             // which are all the non-built-in buttons ever add.
                             if (!attachedDirectly)
                             {
-                                // The combined size of link-file attachments is capped at 10737418240
-                                // bytes (10 GiB); one file over that cap ends the whole batch, so
-                                // later files are not attached.
-                                if ((file.Length + mailItem.TotalSAAttachSize()) > (Int64)10737418240)
+                                // The combined size of link-file attachments is capped at
+                                // Constants.SA_ATTACH_LIMIT (10 GiB); one file over that cap ends the
+                                // whole batch, so later files are not attached.
+                                if ((file.Length + mailItem.TotalSAAttachSize()) > Constants.SA_ATTACH_LIMIT)
                                 {
-                                    MessageBox.Show(Resources.MailItem_AttachmentAdd_Maximum_Attachment_Size_Exceed, "TalsaNia for Outlook", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                    MessageBox.Show(Resources.MailItem_AttachmentAdd_Maximum_Attachment_Size_Exceed, Constants.SA_PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                     break;
                                 }
 
@@ -287,10 +288,10 @@ namespace BrileTor
                             }
                         }
 
-                        // With AttachType 0, once the total attachment size passes AttachLimit ×
-                        // 1048576 bytes, the message's attachments are converted to the link form,
-                        // checked again after every file.
-                        if (Settings.Default.AttachType == 0 && mailItem.TotalAttachSize() > Settings.Default.AttachLimit * 1048576L)
+                        // With AttachLimit, once the total attachment size passes AttachLimit ×
+                        // Constants.MEGA_BYTE, the message's attachments are converted to the link
+                        // form, checked again after every file.
+                        if (Settings.Default.AttachType == (int)AttachType.AttachLimit && mailItem.TotalAttachSize() > Settings.Default.AttachLimit * Constants.MEGA_BYTE)
                         {
                             mailItem.ConvertToSAAttach();
                         }
@@ -298,7 +299,7 @@ namespace BrileTor
                     catch (Exception e)
                     {
                         SAUtils.DebugError(e);
-                        MessageBox.Show(String.Format("{0}\n{1}", file.Name, e.Message), "TalsaNia for Outlook", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(String.Format("{0}\n{1}", file.Name, e.Message), Constants.SA_PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 if (attachments != null)

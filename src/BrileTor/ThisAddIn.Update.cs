@@ -28,7 +28,7 @@ namespace BrileTor
                     catch (Exception e)
                     {
                         SAUtils.DebugError(e);
-                        MessageBox.Show(string.Format("{0}\n{1}", Properties.Resources.Ribbon_Options_Update_Open_File_Failed, e.Message), "TalsaNia for Outlook", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(string.Format("{0}\n{1}", Properties.Resources.Ribbon_Options_Update_Open_File_Failed, e.Message), Constants.SA_PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 };
 

@@ -73,7 +73,7 @@ namespace BrileTor
             if (Properties.Settings.Default.AttachType == (int)AttachType.AttachAsk)
                 SAUtils.DeleteSALimitReg();
             else
-                SAUtils.SetSALimitReg((int)AttachType.AttachLimit);
+                SAUtils.SetSALimitReg(0);
 
             Updater updater = Updater.CheckUpdate();
             if (updater != null && (updater.UpdateRequired || updater.UpdateAvailable) &&
@@ -113,14 +113,14 @@ namespace BrileTor
                 return;
 
             Outlook.MailItem mailItem = attachment.Parent as Outlook.MailItem;
-            if (Properties.Settings.Default.AttachType == 1 ||
-                (Properties.Settings.Default.AttachType == 0 && Extension.TotalAttachSize(mailItem) > Properties.Settings.Default.AttachLimit * 1024L * 1024L))
+            if (Properties.Settings.Default.AttachType == (int)AttachType.AttachAll ||
+                (Properties.Settings.Default.AttachType == (int)AttachType.AttachLimit && Extension.TotalAttachSize(mailItem) > Properties.Settings.Default.AttachLimit * Constants.MEGA_BYTE))
             {
-                if (Properties.Settings.Default.AttachType != 2)
+                if (Properties.Settings.Default.AttachType != (int)AttachType.AttachAsk)
                 {
-                    if (attachment.Size + Extension.TotalSAAttachSize(mailItem) > 10L * 1024L * 1024L * 1024L /* 10G */)
+                    if (attachment.Size + Extension.TotalSAAttachSize(mailItem) > Constants.SA_ATTACH_LIMIT)
                     {
-                        MessageBox.Show(Properties.Resources.MailItem_AttachmentAdd_Maximum_Attachment_Size_Exceed, "TalsaNia for Outlook", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(Properties.Resources.MailItem_AttachmentAdd_Maximum_Attachment_Size_Exceed, Constants.SA_PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         cancel = true;
                         return;
                     }
@@ -141,8 +141,8 @@ namespace BrileTor
                 }
             }
 
-            if (Properties.Settings.Default.AttachType == 0 &&
-                Extension.TotalAttachSize(mailItem) > Properties.Settings.Default.AttachLimit * 1024L * 1024L)
+            if (Properties.Settings.Default.AttachType == (int)AttachType.AttachLimit &&
+                Extension.TotalAttachSize(mailItem) > Properties.Settings.Default.AttachLimit * Constants.MEGA_BYTE)
             {
                 Extension.ConvertToSAAttach(mailItem);
             }

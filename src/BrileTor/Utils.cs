@@ -204,12 +204,12 @@ namespace BrileTor
 
             var saReqs = from Attachment attach in attachments
                 where attach.Type == OlAttachmentType.olByValue
-                where Path.GetExtension(attach.FileName) == ".talsania"
+                where Path.GetExtension(attach.FileName) == Constants.SA_DUMMY_EXTENSION
                 select attach;
 
             foreach (var item in saReqs.ToList())
             {
-                var data = item.PropertyAccessor.GetProperty("http://schemas.microsoft.com/mapi/proptag/0x37010102");
+                var data = item.PropertyAccessor.GetProperty(Constants.PR_ATTACH_DATA_BIN);
                 using (var sr = new StreamReader(new MemoryStream(data)))
                 {
                     var path = sr.ReadLine();
@@ -258,7 +258,7 @@ namespace BrileTor
 
         public static string CreateMetaFile(string path)
         {
-            var tmp = Path.Combine(Path.GetTempPath(), Path.GetFileName(path) + ".talsania");
+            var tmp = Path.Combine(Path.GetTempPath(), Path.GetFileName(path) + Constants.SA_DUMMY_EXTENSION);
             using (var writer = File.CreateText(tmp))
             {
                 writer.WriteLine(path);
@@ -287,12 +287,12 @@ namespace BrileTor
                 attach.SaveAsFile(origPath);
             }
 
-            using (var writer = File.CreateText(origPath + ".talsania"))
+            using (var writer = File.CreateText(origPath + Constants.SA_DUMMY_EXTENSION))
             {
                 writer.WriteLine(origPath);
             }
 
-            return origPath + ".talsania";
+            return origPath + Constants.SA_DUMMY_EXTENSION;
         }
 
         public static Microsoft.Office.Interop.Word.WdColor FromRGBToWdColor(int red, int green, int blue)

@@ -178,7 +178,7 @@ namespace TalsaNiaSDK
             }
 
             if (_profileNamePtr == IntPtr.Zero)
-                _profileNamePtr = Marshal.StringToHGlobalAuto("TalsaNia for Outlook");
+                _profileNamePtr = Marshal.StringToHGlobalAuto(Constants.SA_PRODUCT_NAME);
             // A 4-byte int set to 1 turns parallel transfer on; the library gets a pointer, so the
             // buffer has to live until Cleanup.
             if (_multiUploadPtr == IntPtr.Zero)
@@ -187,7 +187,7 @@ namespace TalsaNiaSDK
 
             PaprikaWrapper.paprika_option_set_value(gOption, PaprikaOptionKey.PAPRIKA_OPTION_PROFILE_NAME, _profileNamePtr);
             PaprikaWrapper.paprika_option_set_value(gOption, PaprikaOptionKey.PAPRIKA_OPTION_PARALLEL_TRANSFER, _multiUploadPtr);
-            PaprikaWrapper.paprika_local_set_appinfo("TalsaNia for Outlook", Constants.SA_ADDIN_VERSION.ToVersionCode());
+            PaprikaWrapper.paprika_local_set_appinfo(Constants.SA_PRODUCT_NAME, Constants.SA_ADDIN_VERSION.ToVersionCode());
         }
 
         /// <summary>
