@@ -128,7 +128,7 @@ namespace BrileTor {
                         }) {
                             // The task id is kept as a long; the delete handler and the upload
                             // lookup both cast or look up by this Tag.
-                            Tag = (long) task.Id
+                            Tag = task.Id
                         };
 
                         // The checkbox is disabled so the row can never be ticked, and the click

@@ -24,7 +24,7 @@ namespace BrileTor
 
         public DateTime LastTransferred { get; set; }
 
-        public System.Nullable<DateTime> Expiration { get; set; }
+        public DateTime? Expiration { get; set; }
 
         public virtual ICollection<SADbFile> Files { get; set; }
     }

@@ -78,7 +78,7 @@ namespace BrileTor
             Canceled = true;
         }
 
-        public void UpdateUploadProgress(TalsaNiaSDK.TalsaNiaTransferFileInfo transferFileInfo)
+        public void UpdateUploadProgress(TalsaNiaTransferFileInfo transferFileInfo)
         {
             var item = FileList.FirstOrDefault(info => info.Path == transferFileInfo.fullPath && info.Size == (long) transferFileInfo.size);
             if (item != null) item.Transferred = (long) transferFileInfo.sent;

@@ -29,15 +29,14 @@ namespace BrileTor
             {
                 if (Extension.IsSAMail(mailItem))
                 {
-                    SAFileInfo[] files;
-                    files = SAUtils.GenerateUploadQueue(mailItem.Attachments);
+                    SAFileInfo[] files = SAUtils.GenerateUploadQueue(mailItem.Attachments);
 
                     mailTask = new SAMailTask(mailItem, false, files, TalsaNia);
                     mailTask.CreateSendTask();
                     mailTask.SetListener(ref TalsaNiaMailUploadListener);
                     Tracker.Instance.AddSendMailQueue(mailTask);
 
-                    // NEW: save tasks to database
+                    // save tasks to database
                     try
                     {
                         using (SADbContext context = new SADbContext())
@@ -75,7 +74,7 @@ namespace BrileTor
                     {
                         mailTask.WaitForKey();
 
-                        // NEW: save tasks to database
+                        // save tasks to database
                         try
                         {
                             using (SADbContext context = new SADbContext())
@@ -141,15 +140,14 @@ namespace BrileTor
             {
                 if (Extension.IsSAMail(mailItem))
                 {
-                    SAFileInfo[] files;
-                    files = SAUtils.GenerateUploadQueue(mailItem.Attachments);
+                    SAFileInfo[] files = SAUtils.GenerateUploadQueue(mailItem.Attachments);
 
                     mailTask = new SAMailTask(mailItem, true, files, TalsaNia);
                     mailTask.CreateSendTask();
                     mailTask.SetListener(ref TalsaNiaMailUploadListener);
                     Tracker.Instance.AddSendMailQueue(mailTask);
 
-                    // NEW: save tasks to database
+                    // save tasks to database
                     try
                     {
                         using (SADbContext context = new SADbContext())

@@ -199,9 +199,6 @@ namespace BrileTor
             {
                 if (detailedState == TalsaNiaSDK.TalsaNiaDetailedState.TALSANIA_DETAILED_STATE_PREPARING_UPDATED_KEY)
                 {
-                    // no more needed
-                    string oldKey = Marshal.PtrToStringAuto(param);
-
                     try
                     {
                         using (SADbContext context = new SADbContext())
@@ -356,7 +353,7 @@ namespace BrileTor
             this.Startup += new System.EventHandler(ThisAddIn_Startup);
             this.Shutdown += new System.EventHandler(ThisAddIn_Shutdown);
         }
-    }
 
-    #endregion
+        #endregion
+    }
 }

@@ -65,9 +65,7 @@ namespace BrileTor
         {
             foreach (var item in _inspectorWindows)
             {
-                // The object cast makes this a reference comparison, matching the exact window
-                // instance.
-                if ((object)item.Window == window)
+                if (item.Window == window)
                 {
                     return item;
                 }

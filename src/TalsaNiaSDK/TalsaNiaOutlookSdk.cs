@@ -25,12 +25,10 @@ namespace TalsaNiaSDK
         /// </summary>
         public static DateTime GetDate(this TalsaNiaTask task)
         {
-            var param = IntPtr.Zero;
+            IntPtr param;
             PaprikaWrapper.paprika_get_value(task.task, PaprikaValue.PAPRIKA_VALUE_UPLOAD_EXPIRES_TIME, out param);
 
-            var dtDateTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-            dtDateTime = dtDateTime.AddSeconds(param.ToInt32());
-            return dtDateTime;
+            return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(param.ToInt32());
         }
 
         public static string GetKey(this TalsaNiaTask task)
