@@ -284,7 +284,11 @@ namespace BrileTor
                                     Resources.TalsaNia_ServiceName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                             {
                                 string metaFilePath = SAUtils.CreateMetaFile(file);
-                                mailItem.Attachments.Add(metaFilePath, OlAttachmentType.olByValue, 1, Path.GetFileName(metaFilePath));
+                                Attachment metaFile = attachments.Add(metaFilePath, OlAttachmentType.olByValue, 1, Path.GetFileName(metaFilePath));
+                                if (metaFile != null)
+                                {
+                                    Marshal.ReleaseComObject(metaFile);
+                                }
                             }
                         }
 
